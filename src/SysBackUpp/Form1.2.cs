@@ -267,6 +267,66 @@ namespace SysBackUpp
 				StatusLabel.Refresh();
 			}
 		}
+		private void BackupDatabase(SqlConnection connection, string database, string backupSetName, string description, string path)
+		{
+			if (connection.State != ConnectionState.Open)
+			{
+				connection.Open();
+			}
+			// As in ExecuteCommand, the server's messages reach OnSqlInfoMessage, and so
+			// StatusLabel, for this call only.
+			connection.FireInfoMessageEventOnUserErrors = true;
+			connection.InfoMessage += new SqlInfoMessageEventHandler(OnSqlInfoMessage);
+			try
+			{
+				using (SqlCommand command = new SqlCommand("BACKUP DATABASE @database TO DISK = @path WITH INIT, NAME = @name, DESCRIPTION = @description", connection))
+				{
+					command.CommandTimeout = 0;
+					command.Parameters.AddWithValue("@database", database);
+					command.Parameters.AddWithValue("@path", path);
+					command.Parameters.AddWithValue("@name", backupSetName);
+					command.Parameters.AddWithValue("@description", description);
+					command.ExecuteNonQuery();
+				}
+			}
+			finally
+			{
+				connection.FireInfoMessageEventOnUserErrors = false;
+				connection.InfoMessage -= new SqlInfoMessageEventHandler(OnSqlInfoMessage);
+			}
+		}
+		private void OnSqlInfoMessage(object sender, SqlInfoMessageEventArgs e)
+		{
+			foreach (SqlError error in e.Errors)
+			{
+				StatusLabel.Text = error.Message;
+				LogTextBox.AppendText(error.Message + Environment.NewLine);
+				WriteLog(error.Message);
+			}
+		}
+		private void OnStartButtonClick(object sender, EventArgs e)
+		{
+			using (DataConnectionDialog dialog = new DataConnectionDialog())
+			{
+				if (dialog.ShowDialog(this) == DialogResult.OK)
+				{
+					TargetTextBox.Text = dialog.ConnectionString;
+					maskedConnectionTextBox.Text = MaskConnectionString(dialog.ConnectionString);
+				}
+			}
+		}
+		/// <summary>
+		/// The connection string with its password shown as asterisks.
+		/// </summary>
+		internal static string MaskConnectionString(string connection)
+		{
+			SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connection);
+			if (builder.Password != "")
+			{
+				builder.Password = new string('*', builder.Password.Length);
+			}
+			return builder.ConnectionString;
+		}
 		private bool DatabaseExists(string b)
 		{
 			if (sqlConnection.State == ConnectionState.Open)

@@ -16,6 +16,7 @@ using Directory = System.IO.Directory;
 using File = System.IO.File;
 using Google.Apis.Util.Store;
 using System.Net.Http;
+using System.Text;
 using AutoUpdaterDotNET;
 
 namespace SysBackUpp
@@ -29,7 +30,7 @@ namespace SysBackUpp
             archiveName = XmlDegerAl(GetResourceString(3652), GetResourceString(3680));
             connectionString = XmlDegerAl(GetResourceString(3652), GetResourceString(3700));
             isCancelled = XmlDegerAl(GetResourceString(3652), GetResourceString(3736)) == GetResourceString(3758);
-            z5Mmcai4B = XmlDegerAl(GetResourceString(3652), GetResourceString(3770)) == GetResourceString(3758);
+            isBusy = XmlDegerAl(GetResourceString(3652), GetResourceString(3770)) == GetResourceString(3758);
             backupFolder = XmlDegerAl(GetResourceString(3652), GetResourceString(3788));
             extraFiles = XmlDegerAl(GetResourceString(3652), GetResourceString(3806)).Split(new char[] { ';' });
             ServerTextBox.Text = XmlDegerAl(GetResourceString(3652), GetResourceString(3830));
@@ -41,11 +42,11 @@ namespace SysBackUpp
             if (driveFolderId == "")
                 driveFolderId = GetResourceString(332);
             destinationPath = XmlDegerAl(GetResourceString(3652), GetResourceString(3924));
-            wnGrgo4cSH = XmlDegerAl(GetResourceString(3652), GetResourceString(3942));
+            networkPassword = XmlDegerAl(GetResourceString(3652), GetResourceString(3942));
             portNumber = XmlDegerAl(GetResourceString(3652), GetResourceString(3960));
 
             FolderPathBox.Text = backupDescription;
-            ExcludeTextBox.Text = wnGrgo4cSH;
+            ExcludeTextBox.Text = networkPassword;
             DestinationTextBox.Text = destinationPath;
             NameTextBox.Text = driveFolderId;
             IntervalTextBox.Text = portNumber;
@@ -66,7 +67,7 @@ namespace SysBackUpp
                 databasePanel.Visible = false;
             }
 
-            if (z5Mmcai4B)
+            if (isBusy)
             {
                 EncryptCheckBox.CheckState = CheckState.Checked;
                 ResultsListView.Visible = false;
@@ -115,7 +116,7 @@ namespace SysBackUpp
                         // Both lists are filled from the same query column so that they stay in
                         // step.
                         ModeComboBox.Items.Add(table.Rows[i][GetResourceString(4238)]);
-                        J3IgubUlpl.Items.Add(table.Rows[i][GetResourceString(4238)]);
+                        databaseComboBox.Items.Add(table.Rows[i][GetResourceString(4238)]);
                     }
                     sqlConnection.Close();
 
@@ -127,7 +128,7 @@ namespace SysBackUpp
                         if (selected[0] != "")
                         {
                             for (int i = 0; i < selected.Length; i++)
-                                J3IgubUlpl.CheckBoxItems[selected[i].Trim()].Checked = true;
+                                databaseComboBox.CheckBoxItems[selected[i].Trim()].Checked = true;
                         }
                     }
                 }
@@ -266,6 +267,50 @@ namespace SysBackUpp
             // The whole dataset is rewritten on every call, and the file is created here if it did
             // not exist.
             ds.WriteXml(Application.StartupPath + GetResourceString(796) + xmlFile);
+        }
+
+        private static readonly byte[] settingsSalt = { 0x53, 0x79, 0x73, 0x42, 0x61, 0x63, 0x6B, 0x55, 0x70, 0x70 };
+
+        /// <summary>
+        /// AES with a random IV, keyed from the given key, and an HMAC over the result, as Base64
+        /// text, so that DecryptString refuses any text that this method did not produce.
+        /// </summary>
+        internal static string EncryptString(string text, string key)
+        {
+            using (Rfc2898DeriveBytes derived = new Rfc2898DeriveBytes(key, settingsSalt, 1000))
+            using (Aes aes = Aes.Create())
+            using (HMACSHA256 hmac = new HMACSHA256(derived.GetBytes(32)))
+            {
+                aes.Key = derived.GetBytes(32);
+                byte[] plain = Encoding.UTF8.GetBytes(text);
+                byte[] body;
+                using (ICryptoTransform encryptor = aes.CreateEncryptor())
+                {
+                    body = aes.IV.Concat(encryptor.TransformFinalBlock(plain, 0, plain.Length)).ToArray();
+                }
+                return Convert.ToBase64String(body.Concat(hmac.ComputeHash(body)).ToArray());
+            }
+        }
+
+        internal static string DecryptString(string text, string key)
+        {
+            byte[] data = Convert.FromBase64String(text);
+            using (Rfc2898DeriveBytes derived = new Rfc2898DeriveBytes(key, settingsSalt, 1000))
+            using (Aes aes = Aes.Create())
+            using (HMACSHA256 hmac = new HMACSHA256(derived.GetBytes(32)))
+            {
+                aes.Key = derived.GetBytes(32);
+                int bodyLength = data.Length - hmac.HashSize / 8;
+                if (bodyLength < 32 || !hmac.ComputeHash(data, 0, bodyLength).SequenceEqual(data.Skip(bodyLength)))
+                {
+                    throw new CryptographicException("Şifreli değer bu anahtarla üretilmemiş.");
+                }
+                aes.IV = data.Take(16).ToArray();
+                using (ICryptoTransform decryptor = aes.CreateDecryptor())
+                {
+                    return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, 16, bodyLength - 16));
+                }
+            }
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]

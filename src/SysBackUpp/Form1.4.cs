@@ -21,7 +21,7 @@ namespace SysBackUpp
 			XmlDegerYaz("Gelismis", "Sifreli", this.FolderPathBox.Text);
 			XmlDegerYaz("Gelismis", "CTime", this.DestinationTextBox.Text);
 			XmlDegerYaz("Gelismis", "WinRar", this.ExcludeTextBox.Text);
-			XmlDegerYaz("Gelismis", "dataSize", this.J3IgubUlpl.Text);
+			XmlDegerYaz("Gelismis", "dataSize", this.databaseComboBox.Text);
 			XmlDegerYaz("Gelismis", "Senkron", this.IntervalTextBox.Text);
 			XmlDegerYaz("Gelismis", (string)GetResourceString(3680), "");
 			XmlDegerYaz("Gelismis", "Kompres", this.NameTextBox.Text);
@@ -44,7 +44,7 @@ namespace SysBackUpp
 		{
 			// Only the dataSize key is rewritten here. The other settings keep their stored
 			// values.
-			XmlDegerYaz("Gelismis", "dataSize", this.J3IgubUlpl.Text);
+			XmlDegerYaz("Gelismis", "dataSize", this.databaseComboBox.Text);
 		}
 
 		private void ArrangeLayout(object sender, EventArgs e)
@@ -144,8 +144,8 @@ namespace SysBackUpp
 
 		private void UpdateLogoPanel(object sender, EventArgs e)
 		{
-			this.J3IgubUlpl.Visible = false;
-			this.JjIregW3ka.Visible = false;
+			this.databaseComboBox.Visible = false;
+			this.iconLayoutPanel.Visible = false;
 			this.PreviewPanel.Visible = true;
 			this.PreviewPanel.Dock = DockStyle.Fill;
 			// The sender must be a PictureBox. Any other sender makes the cast null and this line
@@ -155,7 +155,7 @@ namespace SysBackUpp
 
 		private void ShowOptionsPanel(object sender, EventArgs e)
 		{
-			this.JjIregW3ka.Visible = true;
+			this.iconLayoutPanel.Visible = true;
 			this.PreviewPanel.Visible = false;
 		}
 
@@ -250,7 +250,18 @@ namespace SysBackUpp
 		private void StartDownload(object sender, EventArgs e)
 		{
 			this.StatusLabel.Text = "Otomatik Yedekleme Aktif";
-			this.DownloadFiles();
+			this.DownloadSelectedBackup();
+		}
+
+		private void fJgWbhVBdJuoZCcVnyx()
+		{
+			// The program starts again, so that LoadConfiguration reads the saved settings.
+			Application.Restart();
+		}
+
+		private string woWvFhiGguJCAPATfAq()
+		{
+			return Application.ExecutablePath;
 		}
 
 		protected override void Dispose(bool disposing)

@@ -576,7 +576,7 @@ namespace SysBackUpp
             this.testButton.Size = new System.Drawing.Size(34, 26);
             this.testButton.TabIndex = 25;
             this.testButton.UseVisualStyleBackColor = true;
-            this.testButton.Click += new System.EventHandler(this.OnTestButtonClick);
+            this.testButton.Click += new System.EventHandler(this.SelectFolderPath);
             // 
             // folderLabel
             // 

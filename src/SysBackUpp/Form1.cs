@@ -23,6 +23,7 @@ using System.Runtime;
 using AutoUpdaterDotNET;
 using Microsoft.Data.ConnectionUI;
 using System.Security.Cryptography;
+using System.Linq;
 
 namespace SysBackUpp
 {
@@ -44,8 +45,10 @@ namespace SysBackUpp
         private string backupFolder = "";
         private bool isCancelled;
         private bool isBusy;
+        private string networkPassword = "";
         private string encryptionKey = "";
         private MemoryStream uploadStream;
+        private MemoryStream downloadStream;
         private string backupTitle = "";
         private string connectionString = "";
         private string backupDescription = "";
@@ -336,8 +339,8 @@ namespace SysBackUpp
                 }
             }
 
-            // This check comes after the selection loop, so a busy run still reads the checkboxes
-            // but changes nothing.
+            // With the "no Drive" setting on, nothing is uploaded. This check comes after the
+            // selection loop, so the checkboxes are still read but nothing changes.
             if (isBusy)
             {
                 WriteLog("");
@@ -418,6 +421,112 @@ namespace SysBackUpp
                 throw;
             }
 
+        }
+        #endregion
+
+        #region DRIVE LİSTESİ
+        /// <summary>
+        /// Signs in as OnStartBackupClick does and creates the Drive service.
+        /// </summary>
+        private DriveService CreateDriveService()
+        {
+            UserCredential credential;
+            using (FileStream stream = new FileStream(Application.StartupPath + "\\credentials.json", FileMode.Open, FileAccess.Read))
+            {
+                string credPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".credentials/drive-dotnet-quickstart.json");
+                credential = GoogleWebAuthorizationBroker.AuthorizeAsync(
+                GoogleClientSecrets.Load(stream).Secrets, Scopes, "user", CancellationToken.None,
+                new FileDataStore(credPath, true)).Result;
+            }
+            return new DriveService(new Google.Apis.Services.BaseClientService.Initializer()
+            {
+                HttpClientInitializer = credential,
+                ApplicationName = ClientSecretsText,
+            });
+        }
+
+        /// <summary>
+        /// Fills the account panel and lists the backups in the Drive folder: creation time, name,
+        /// size in whole megabytes and id, as DownloadSelectedBackup reads them.
+        /// </summary>
+        private void ApplyDefaultSettings()
+        {
+            try
+            {
+                DriveService service = CreateDriveService();
+                PrintAbout(service);
+                ResultsListView.Items.Clear();
+                var request = service.Files.List();
+                request.Q = "'" + driveFolderId + "' in parents and trashed = false";
+                request.Fields = "nextPageToken, files(id, name, size, createdTime)";
+                request.SupportsAllDrives = true;
+                request.IncludeItemsFromAllDrives = true;
+                do
+                {
+                    Google.Apis.Drive.v3.Data.FileList files = request.Execute();
+                    foreach (Google.Apis.Drive.v3.Data.File file in files.Files)
+                    {
+                        ListViewItem item = new ListViewItem(file.CreatedTimeDateTimeOffset?.LocalDateTime.ToString());
+                        item.SubItems.Add(file.Name);
+                        item.SubItems.Add((file.Size ?? 0) / 1024 / 1024 + " MB");
+                        item.SubItems.Add(file.Id);
+                        ResultsListView.Items.Add(item);
+                    }
+                    request.PageToken = files.NextPageToken;
+                } while (request.PageToken != null);
+            }
+            catch (Exception ex)
+            {
+                WriteLog("Google Drive Hatası: " + ex.Message);
+            }
+        }
+
+        private void ContinueAfterUpload()
+        {
+            ApplyDefaultSettings();
+        }
+
+        /// <summary>
+        /// Deletes the selected backups from Drive and removes them from the list.
+        /// </summary>
+        private void HNkCC9KHe()
+        {
+            try
+            {
+                DriveService service = CreateDriveService();
+                foreach (ListViewItem item in new List<ListViewItem>(ResultsListView.SelectedItems.Cast<ListViewItem>()))
+                {
+                    try
+                    {
+                        var request = service.Files.Delete(item.SubItems[3].Text);
+                        request.SupportsAllDrives = true;
+                        request.Execute();
+                        WriteLog("Yedek Silindi: " + item.SubItems[1].Text);
+                        ResultsListView.Items.Remove(item);
+                    }
+                    catch (Exception ex)
+                    {
+                        WriteLog("Hata : " + item.SubItems[1].Text + " " + ex.Message);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteLog("Google Drive Hatası: " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// The size in gigabytes, rounded to two decimals.
+        /// </summary>
+        internal static decimal ToByteSize(long bytes)
+        {
+            return Math.Round(bytes / (decimal)(1024 * 1024 * 1024), 2);
+        }
+
+        private static string GetResourceString(int index)
+        {
+            return (string)ResourceHost.GJPy9sskFLpoluWeNO.IsKbQ2g9F3(index);
         }
         #endregion
 
