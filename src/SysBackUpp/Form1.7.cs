@@ -28,7 +28,7 @@ namespace SysBackUpp
             try
             {
                 UserCredential credential;
-                using (var stream = new FileStream(Application.StartupPath + "/client_secret.json", FileMode.Open, FileAccess.Read))
+                using (var stream = new FileStream(Application.StartupPath + "/credentials.json", FileMode.Open, FileAccess.Read))
                 {
                     string credPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                     credPath = Path.Combine(credPath, ".credentials/drive-dotnet-quickstart.json");
@@ -62,7 +62,9 @@ namespace SysBackUpp
                 var request = service.Files.Get(fileId);
                 downloadStream = new MemoryStream();
 
-                request.MediaDownloader.ProgressChanged += OnDownloadProgress;
+                // Each report is handed to the UI thread, where DialogHelpers shows it and saves
+                // the downloaded bytes once the download is complete.
+                request.MediaDownloader.ProgressChanged += progress => this.BeginInvoke(new MethodInvoker(new DialogHelpers { progress = progress, owner = this }.UpdateDownloadProgress));
                 // The whole file is buffered in memory before anything is written to disk, so
                 // memory use grows with the backup size.
                 await request.DownloadAsync(downloadStream, System.Threading.CancellationToken.None);

@@ -225,7 +225,9 @@ namespace SysBackUpp
                             // Required when the parent folder lives in a shared drive; without it
                             // the API does not find that parent.
                             request.SupportsAllDrives = true;
-                            request.ProgressChanged += OnUploadProgress;
+                            // Each report is handed to the UI thread, where UploadHandler shows it and
+                            // ends the run once the upload is done.
+                            request.ProgressChanged += progress => this.BeginInvoke(new MethodInvoker(new UploadHandler { Owner = this, progress = progress }.RunUpload));
                             request.ResponseReceived += LogDownloadedFile;
                             request.Upload();
                         }
@@ -299,7 +301,7 @@ namespace SysBackUpp
             try
             {
                 var request = service.About.Get();
-                request.Fields = "";
+                request.Fields = "user, storageQuota";
                 Google.Apis.Drive.v3.Data.About about = request.Execute();
 
                 quotaGraphic.ImageLocation = about.User.PhotoLink;
@@ -347,7 +349,7 @@ namespace SysBackUpp
                 return;
             }
 
-            string dosyaadi = DateTime.Now.Year.ToString("") + DateTime.Now.Month.ToString("") + DateTime.Now.Day.ToString("");
+            string dosyaadi = DateTime.Now.Year.ToString((string)GetResourceString(620)) + DateTime.Now.Month.ToString((string)GetResourceString(632)) + DateTime.Now.Day.ToString((string)GetResourceString(632));
 
             // An empty selection stops the run only when the run is not cancelled.
             if (!isCancelled && secilenler.Count == 0)
@@ -362,17 +364,19 @@ namespace SysBackUpp
                 {
                     if (secilenler.Count > 1)
                     {
-                        dosyaadi = "" + DateTime.Now.Year.ToString("") + DateTime.Now.Month.ToString("") + DateTime.Now.Day.ToString("");
+                        dosyaadi = (string)GetResourceString(766) + DateTime.Now.Year.ToString((string)GetResourceString(620)) + DateTime.Now.Month.ToString((string)GetResourceString(632)) + DateTime.Now.Day.ToString((string)GetResourceString(632));
                     }
                     else
                     {
-                        dosyaadi = databaseComboBox.Text + DateTime.Now.Year.ToString("") + DateTime.Now.Month.ToString("") + DateTime.Now.Day.ToString("");
+                        dosyaadi = databaseComboBox.Text + DateTime.Now.Year.ToString((string)GetResourceString(620)) + DateTime.Now.Month.ToString((string)GetResourceString(632)) + DateTime.Now.Day.ToString((string)GetResourceString(632));
                     }
                 }
 
-                if (!(System.IO.File.Exists(backupFolder + "\\" + dosyaadi + "\\")))
+                // The archive that BackupDatabases saved.
+                string backupPath = backupFolder + @"\YedeklenenDosyalar\" + dosyaadi + (string)GetResourceString(802);
+                if (!(System.IO.File.Exists(backupPath)))
                 {
-                    StatusLabel.Text = backupFolder + "\\" + dosyaadi + " Bu Dosya Sunucuda Mevcut Değil";
+                    StatusLabel.Text = backupPath + " Bu Dosya Sunucuda Mevcut Değil";
                     return;
                 }
                 actionButton.Enabled = false;
@@ -403,7 +407,7 @@ namespace SysBackUpp
                     ApplicationName = ClientSecretsText,
                 });
 
-                FileInfo fileInfo = new FileInfo(backupFolder + "\\" + dosyaadi + "\\");
+                FileInfo fileInfo = new FileInfo(backupPath);
                 // The bar counts whole megabytes with integer division. For example, 5,767,168
                 // bytes / 1024 / 1024 = 5. A file under 1 MB gives a maximum of 0.
                 progressBar1.Maximum = (int)(fileInfo.Length / 1024 / 1024);
@@ -411,7 +415,7 @@ namespace SysBackUpp
                 // Large backups can take longer than the client's default request timeout. Two
                 // hours keeps a single upload request from being aborted midway.
                 service.HttpClient.Timeout = TimeSpan.FromMinutes(120);
-                asyncupdateFile(service, backupFolder + "\\" + dosyaadi + "\\", "YOUR_DRIVE_FILE_ID");
+                asyncupdateFile(service, backupPath, "YOUR_DRIVE_FILE_ID");
             }
             catch (Exception um)
             {
