@@ -349,7 +349,9 @@ namespace SysBackUpp
                 return;
             }
 
-            string dosyaadi = DateTime.Now.Year.ToString((string)GetResourceString(620)) + DateTime.Now.Month.ToString((string)GetResourceString(632)) + DateTime.Now.Day.ToString((string)GetResourceString(632));
+            // The date as BackupDatabases writes it in the archive's name.
+            string tarih = DateTime.Now.Year.ToString((string)GetResourceString(620)) + DateTime.Now.Month.ToString((string)GetResourceString(632)) + DateTime.Now.Day.ToString((string)GetResourceString(632));
+            string dosyaadi = tarih;
 
             // An empty selection stops the run only when the run is not cancelled.
             if (!isCancelled && secilenler.Count == 0)
@@ -364,11 +366,11 @@ namespace SysBackUpp
                 {
                     if (secilenler.Count > 1)
                     {
-                        dosyaadi = (string)GetResourceString(766) + DateTime.Now.Year.ToString((string)GetResourceString(620)) + DateTime.Now.Month.ToString((string)GetResourceString(632)) + DateTime.Now.Day.ToString((string)GetResourceString(632));
+                        dosyaadi = (string)GetResourceString(766) + tarih;
                     }
                     else
                     {
-                        dosyaadi = databaseComboBox.Text + DateTime.Now.Year.ToString((string)GetResourceString(620)) + DateTime.Now.Month.ToString((string)GetResourceString(632)) + DateTime.Now.Day.ToString((string)GetResourceString(632));
+                        dosyaadi = databaseComboBox.Text + tarih;
                     }
                 }
 
