@@ -27,7 +27,7 @@ namespace SysBackUpp
                 {
                     var FileMetaData = new Google.Apis.Drive.v3.Data.File();
                     FileMetaData.Name = this.portNumber + "_Backup";
-                    FileMetaData.MimeType = "application/vnd.google-apps.spreadsheet";
+                    FileMetaData.MimeType = "application/vnd.google-apps.folder";
                     var request = _service.Files.Create(FileMetaData);
                     request.Fields = "*";
                     var files = request.Execute();
@@ -42,14 +42,15 @@ namespace SysBackUpp
                 // Each file is placed under the stored id; if that id is stale the create call
                 // fails and the catch shows the message.
                 FileMetaData2.Parents = new List<string> { this.archiveName };
-                FileStream fileStream = new System.IO.FileStream(_uploadFile, System.IO.FileMode.Open);
-                var requestB1 = _service.Files.Create(FileMetaData2, fileStream, GetAssociatedProgram(_uploadFile));
-                // Chunks are 256 KiB, so a 10 MiB file reports progress about 40 times.
-                requestB1.ChunkSize = 256 * 1024;
-                requestB1.ProgressChanged += OnUploadProgress;
-                requestB1.ResponseReceived += LogUploadedFile;
-                await requestB1.UploadAsync(CancellationToken.None);
-                fileStream.Close();
+                using (FileStream fileStream = new System.IO.FileStream(_uploadFile, System.IO.FileMode.Open))
+                {
+                    var requestB1 = _service.Files.Create(FileMetaData2, fileStream, GetAssociatedProgram(_uploadFile));
+                    // Chunks are 256 KiB, so a 10 MiB file reports progress about 40 times.
+                    requestB1.ChunkSize = 256 * 1024;
+                    requestB1.ProgressChanged += OnUploadProgress;
+                    requestB1.ResponseReceived += LogUploadedFile;
+                    await requestB1.UploadAsync(CancellationToken.None);
+                }
             }
             catch (Exception ex)
             {
