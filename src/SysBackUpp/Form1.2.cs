@@ -40,9 +40,8 @@ namespace SysBackUpp
 			}
 			try
 			{
-				// The log file is one per day, named by date. It is written under the startup
-				// folder itself, not inside the folder created above.
-				FileInfo FILE = new FileInfo(Application.StartupPath + "\\" + logDate + ".txt");
+				// The log file is one per day, named by date, inside the folder created above.
+				FileInfo FILE = new FileInfo(Application.StartupPath + (string)GetResourceString(2916) + "\\" + logDate + ".txt");
 				if (!FILE.Exists)
 				{
 					 logWriter = FILE.CreateText();

@@ -197,17 +197,24 @@ namespace SysBackUpp.Tests
             Assert.Equal(new object[] { "/yedek/b" }, folders.Items.Cast<object>());
         }
 
+        /// <summary>What the program logs while the step runs, in the log folder beside it.</summary>
+        private static string LoggedDuring(Action step)
+        {
+            Func<IEnumerable<string>> logs = () => Directory.GetDirectories(Path.GetDirectoryName(Application.StartupPath), Path.GetFileName(Application.StartupPath) + "*")
+                .SelectMany(folder => Directory.GetFiles(folder, "*.txt"));
+            Dictionary<string, long> lengths = logs().ToDictionary(f => f, f => new FileInfo(f).Length);
+            step();
+            return string.Concat(logs().Select(f => File.ReadAllText(f).Substring(lengths.TryGetValue(f, out long length) ? (int)length : 0)));
+        }
+
         [Fact]
         public void BackupWithNoDatabaseChosenLogsItAndLeavesTheButtonEnabled()
         {
             Open();
             Get<TabControl>("MainTabs").SelectedIndex = 0;
-            Dictionary<string, long> lengths = Directory.GetFiles(Application.StartupPath, "*.txt").ToDictionary(f => f, f => new FileInfo(f).Length);
 
-            Get<Button>("backupButton").PerformClick();
+            string written = LoggedDuring(() => Get<Button>("backupButton").PerformClick());
 
-            string written = string.Concat(Directory.GetFiles(Application.StartupPath, "*.txt")
-                .Select(f => File.ReadAllText(f).Substring(lengths.TryGetValue(f, out long length) ? (int)length : 0)));
             Assert.Contains("Hiçbir Sql dosyası seçilmemiş!", written);
             Assert.True(Get<Button>("backupButton").Enabled);
         }
