@@ -341,9 +341,8 @@ namespace SysBackUpp
 			SqlDataAdapter da = new SqlDataAdapter();
 			da.SelectCommand = sqlCommand;
 			da.Fill(dataTable);
-			// Exactly two full backups finishing today count as existing; one, three or none
-			// return false.
-			if (dataTable.Rows.Count != 2)
+			// Any full backup finishing today counts as existing; none returns false.
+			if (dataTable.Rows.Count == 0)
 			{
 				return false;
 			}
