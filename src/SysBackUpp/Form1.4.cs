@@ -201,10 +201,10 @@ namespace SysBackUpp
 			// With nothing selected, the user is warned and no confirmation is asked.
 			if (this.ResultsListView.SelectedItems.Count == 0)
 			{
-				MessageBox.Show("Silinecekler", "L\u00fctfen Silinecek Yedekleri Se\u00e7in ve Tekrar Deneyin!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				MessageBox.Show("L\u00fctfen Silinecek Yedekleri Se\u00e7in ve Tekrar Deneyin!", "Silinecekler", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			DialogResult dialogResult = MessageBox.Show("Secili Yedekler", "Se\u00e7ili Yedekleri Silmek Ger\u00e7ekten Silmek \u0130stiyor musunuz?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+			DialogResult dialogResult = MessageBox.Show("Se\u00e7ili Yedekleri Silmek Ger\u00e7ekten Silmek \u0130stiyor musunuz?", "Secili Yedekler", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			if (dialogResult == DialogResult.Yes)
 			{
 				HNkCC9KHe();
@@ -244,6 +244,7 @@ namespace SysBackUpp
 			// WaitForExit blocks the UI until the process ends, so the date is stored only after
 			// the command has finished.
 			process.WaitForExit();
+			process.Dispose();
 			XmlDegerYaz("Gelismis", (string)GetResourceString(3856), this.startDatePicker.Text);
 		}
 
