@@ -52,10 +52,10 @@ namespace SysBackUpp
                 var service = new Google.Apis.Drive.v3.DriveService(initializer);
 
                 // Assumes one row is selected and that column 3 holds the Drive file id; with no
-                // selection this index throws.
+                // selection this index throws and the catch below logs it.
                 string fileId = ResultsListView.SelectedItems[0].SubItems[3].Text;
                 // The size column is read as whole megabytes, so "12 MB" gives a maximum of 12 *
-                // 1024 * 1024 = 12582912 bytes; a non-numeric value throws here.
+                // 1024 * 1024 = 12582912 bytes; a non-numeric value throws and is logged.
                 progressBar1.Maximum = Convert.ToInt32(ResultsListView.SelectedItems[0].SubItems[2].Text.Replace(" MB", "").ToString()) * 1024 * 1024;
                 backupTitle = ResultsListView.SelectedItems[0].SubItems[1].Text;
 
@@ -71,7 +71,7 @@ namespace SysBackUpp
 
 
             }
-            catch (Google.GoogleApiException ex)
+            catch (Exception ex)
             {
                 WriteLog("Google Drive Hatası: " + ex.Message);
                 return;

@@ -220,6 +220,19 @@ namespace SysBackUpp.Tests
         }
 
         [Fact]
+        public void DownloadThatCannotStartIsLoggedAndTheProgramGoesOn()
+        {
+            Open();
+            Get<TabControl>("MainTabs").SelectedIndex = 0;
+
+            // No backup is selected and no credentials.json stands beside the program.
+            string written = LoggedDuring(() => Get<ToolStripMenuItem>("exitMenuItem").PerformClick());
+
+            Assert.Contains("Google Drive Hatası", written);
+            Assert.Equal("Otomatik Yedekleme Aktif", Get<Label>("StatusLabel").Text);
+        }
+
+        [Fact]
         public void DeletingDriveBackupsWithNoneSelectedWarnsAndDeletesNothing()
         {
             Open();
