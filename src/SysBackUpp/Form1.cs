@@ -198,7 +198,7 @@ namespace SysBackUpp
             {
                 // Upload() is synchronous and can run for minutes, so it runs on a pool thread to
                 // keep the form responsive. The method is async void, so callers cannot await it
-                // or see its exceptions; any failure ends in the catch below.
+                // or see its exceptions; the catch below shows any failure.
                 await Task.Run(() =>
                 {
                     if (_uploadFile.Length > 0)
@@ -236,7 +236,8 @@ namespace SysBackUpp
             }
             catch (Exception ex)
             {
-
+                StatusLabel.Text = "Hata Oluştu " + ex.Message;
+                WriteLog(StatusLabel.Text);
             }
         }
         #endregion //Dosya Gönder

@@ -220,6 +220,43 @@ namespace SysBackUpp.Tests
         }
 
         [Fact]
+        public void UploadFindsTheDaysArchiveAndShowsAnUploadThatFails()
+        {
+            Open();
+            Get<TabControl>("MainTabs").SelectedIndex = 0;
+            string folder = Path.Combine(Path.GetTempPath(), "SysBackUpp.Tests.backups");
+            form.GetType().GetField("backupFolder", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, folder);
+            PresentationControls.CheckBoxComboBox databases = Get<PresentationControls.CheckBoxComboBox>("databaseComboBox");
+            databases.Items.Add("Stok");
+            databases.CheckBoxItems[0].Checked = true;
+            Button start = Get<Button>("actionButton");
+            Label status = Get<Label>("StatusLabel");
+            try
+            {
+                start.PerformClick();
+                string archive = status.Text.Substring(0, status.Text.IndexOf(" Bu Dosya Sunucuda Mevcut Değil")).Replace('\\', '/');
+                Directory.CreateDirectory(Path.GetDirectoryName(archive));
+                // A backup over 2 GB, as a large database gives; it takes no room on the disk.
+                using (FileStream file = File.Create(archive)) file.SetLength(int.MaxValue + 1L);
+
+                // Found, the archive goes on to the sign-in, which needs credentials.json.
+                string written = LoggedDuring(() => Assert.Throws<FileNotFoundException>(() => start.PerformClick()));
+                Assert.Contains("Hata Oluştu", written);
+                Assert.False(start.Enabled);
+
+                status.Text = "";
+                form.asyncupdateFile(new Google.Apis.Drive.v3.DriveService(), archive, "");
+                for (DateTime end = DateTime.Now.AddSeconds(10); status.Text == "" && DateTime.Now < end; )
+                    Application.DoEvents();
+                Assert.StartsWith("Hata Oluştu", status.Text);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void DownloadThatCannotStartIsLoggedAndTheProgramGoesOn()
         {
             Open();
