@@ -172,8 +172,9 @@ namespace SysBackUpp
         }
 
         /// <summary>
-        /// Returns the default value of the extension's key under HKEY_CLASSES_ROOT. The result is
-        /// an empty string when the extension is not registered or the key has no default value.
+        /// Returns the MIME type (the "Content Type" value) of the extension's key under
+        /// HKEY_CLASSES_ROOT. The result is an empty string when the extension is not registered
+        /// or the key has no such value.
         /// </summary>
         private string GetAssociatedProgram(string adi)
         {
@@ -182,11 +183,11 @@ namespace SysBackUpp
             subsorgu = Path.GetExtension(adi).ToLower();
             RegistryKey rk1 = Microsoft.Win32.Registry.ClassesRoot;
             RegistryKey sk1 = rk1.OpenSubKey(subsorgu);
-            // OpenSubKey returns null for an unregistered extension, and the default value can be
+            // OpenSubKey returns null for an unregistered extension, and the value can be
             // missing even when the key exists, so both checks guard the ToString call.
-            if (sk1 != null && sk1.GetValue("") != null)
+            if (sk1 != null && sk1.GetValue("Content Type") != null)
             {
-                subsonuc = sk1.GetValue("").ToString();
+                subsonuc = sk1.GetValue("Content Type").ToString();
             }
             return subsonuc;
         }

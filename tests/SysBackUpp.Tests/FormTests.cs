@@ -257,6 +257,29 @@ namespace SysBackUpp.Tests
         }
 
         [Fact]
+        public void UploadSendsTheMimeTypeThatTheExtensionIsRegisteredWith()
+        {
+            form = new Form1(new string[0]);
+            MethodInfo mimeType = typeof(Form1).GetMethod("GetAssociatedProgram", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.Equal("", mimeType.Invoke(form, new object[] { "yedek.sysbackupptest" }));
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(".sysbackupptest"))
+            {
+                key.SetValue("", "SysBackUpp.Yedek");
+                key.SetValue("Content Type", "application/x-sysbackupp");
+            }
+            try
+            {
+                Assert.Equal("application/x-sysbackupp", mimeType.Invoke(form, new object[] { "yedek.SysBackUppTest" }));
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(".sysbackupptest");
+                // test.runsettings keeps Mono's registry for the tests in a folder of its own.
+                Directory.Delete(Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"), true);
+            }
+        }
+
+        [Fact]
         public void DownloadThatCannotStartIsLoggedAndTheProgramGoesOn()
         {
             Open();
