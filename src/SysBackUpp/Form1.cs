@@ -335,11 +335,9 @@ namespace SysBackUpp
             {
                 if (databaseComboBox.CheckBoxItems[i].Checked)
                 {
-                    // The date part is year, month and day with no zero padding. For example,
-                    // 2024-03-07 gives "202437". This means 2024-01-11 and 2024-11-01 both give
-                    // "2024111". The selected item's text is the key, so a duplicate text would
-                    // make Add throw.
-                    secilenler.Add(databaseComboBox.CheckBoxItems[i].Text, databaseComboBox.CheckBoxItems[i].Text + DateTime.Now.Year.ToString("") + DateTime.Now.Month.ToString("") + DateTime.Now.Day.ToString(""));
+                    // The date part is written as BackupDatabases writes it. The selected item's
+                    // text is the key, so a duplicate text would make Add throw.
+                    secilenler.Add(databaseComboBox.CheckBoxItems[i].Text, databaseComboBox.CheckBoxItems[i].Text + DateTime.Now.Year.ToString((string)GetResourceString(620)) + DateTime.Now.Month.ToString((string)GetResourceString(632)) + DateTime.Now.Day.ToString((string)GetResourceString(632)));
                 }
             }
 
