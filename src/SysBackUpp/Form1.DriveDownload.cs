@@ -165,7 +165,7 @@ namespace SysBackUpp
 
             internal static string GetLocalizedString(int id)
             {
-                return (string)ResourceHost.GJPy9sskFLpoluWeNO.IsKbQ2g9F3(id);
+                return ResourceHost.Strings.GetString(id);
             }
         }
 

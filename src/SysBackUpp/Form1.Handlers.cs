@@ -37,7 +37,7 @@ namespace SysBackUpp
 			}
 			XmlDegerYaz("Gelismis", "fileNames", text);
 			MessageBox.Show("Geli\u015fmiş ayarlar kaydedildi!", "MyBackUpp", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-			fJgWbhVBdJuoZCcVnyx();
+			RestartApplication();
 		}
 
 		private void SaveFilterSelection(object sender, EventArgs e)
@@ -207,7 +207,7 @@ namespace SysBackUpp
 			DialogResult dialogResult = MessageBox.Show("Se\u00e7ili Yedekleri Silmek Ger\u00e7ekten Silmek \u0130stiyor musunuz?", "Secili Yedekler", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			if (dialogResult == DialogResult.Yes)
 			{
-				HNkCC9KHe();
+				DeleteSelectedBackups();
 			}
 		}
 
@@ -235,7 +235,7 @@ namespace SysBackUpp
 			process.StartInfo.Arguments = string.Concat(new string[]
 			{
 				(string)GetResourceString(5578),
-				(string)woWvFhiGguJCAPATfAq(),
+				GetExecutablePath(),
 				(string)GetResourceString(5668),
 				this.startDatePicker.Text,
 				(string)GetResourceString(5696)
@@ -254,13 +254,13 @@ namespace SysBackUpp
 			this.DownloadSelectedBackup();
 		}
 
-		private void fJgWbhVBdJuoZCcVnyx()
+		private void RestartApplication()
 		{
 			// The program starts again, so that LoadConfiguration reads the saved settings.
 			Application.Restart();
 		}
 
-		private string woWvFhiGguJCAPATfAq()
+		private string GetExecutablePath()
 		{
 			return Application.ExecutablePath;
 		}

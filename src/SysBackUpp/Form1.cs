@@ -495,7 +495,7 @@ namespace SysBackUpp
         /// <summary>
         /// Deletes the selected backups from Drive and removes them from the list.
         /// </summary>
-        private void HNkCC9KHe()
+        private void DeleteSelectedBackups()
         {
             try
             {
@@ -532,7 +532,7 @@ namespace SysBackUpp
 
         private static string GetResourceString(int index)
         {
-            return (string)ResourceHost.GJPy9sskFLpoluWeNO.IsKbQ2g9F3(index);
+            return ResourceHost.Strings.GetString(index);
         }
         #endregion
 

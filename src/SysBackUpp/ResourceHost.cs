@@ -4,9 +4,9 @@ namespace SysBackUpp
 {
     internal static class ResourceHost
     {
-        internal static class GJPy9sskFLpoluWeNO
+        internal static class Strings
         {
-            internal static string IsKbQ2g9F3(int index)
+            internal static string GetString(int index)
             {
                 return index.ToString();
             }

@@ -140,7 +140,7 @@ namespace SysBackUpp
 
         private static string GetResourceString(int index)
         {
-            return (string)ResourceHost.GJPy9sskFLpoluWeNO.IsKbQ2g9F3(index);
+            return ResourceHost.Strings.GetString(index);
         }
 
     }
