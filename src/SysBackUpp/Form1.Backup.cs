@@ -303,7 +303,7 @@ namespace SysBackUpp
 				WriteLog(error.Message);
 			}
 		}
-		private void OnStartButtonClick(object sender, EventArgs e)
+		private void ChooseConnection(object sender, EventArgs e)
 		{
 			using (DataConnectionDialog dialog = new DataConnectionDialog())
 			{
@@ -326,7 +326,7 @@ namespace SysBackUpp
 			}
 			return builder.ConnectionString;
 		}
-		private bool DatabaseExists(string b)
+		private bool HasBackupFromToday(string b)
 		{
 			if (sqlConnection.State == ConnectionState.Open)
 			{

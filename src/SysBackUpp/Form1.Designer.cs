@@ -163,7 +163,7 @@ namespace SysBackUpp
             this.startButton.TabIndex = 4;
             this.startButton.Text = (string)GetResourceString(5888);
             this.startButton.UseVisualStyleBackColor = true;
-            this.startButton.Click += new System.EventHandler(this.OnStartButtonClick);
+            this.startButton.Click += new System.EventHandler(this.ChooseConnection);
             // 
             // iconImageList
             // 
@@ -201,7 +201,7 @@ namespace SysBackUpp
             this.MainTabs.SelectedIndex = 0;
             this.MainTabs.Size = new System.Drawing.Size(957, 394);
             this.MainTabs.TabIndex = 8;
-            this.MainTabs.SelectedIndexChanged += new System.EventHandler(this.HandleViewCommand);
+            this.MainTabs.SelectedIndexChanged += new System.EventHandler(this.OnTabChanged);
             // 
             // backupTabPage
             // 
@@ -256,7 +256,7 @@ namespace SysBackUpp
             this.addButton.TabIndex = 10;
             this.addButton.Text = (string)GetResourceString(6450);
             this.addButton.UseVisualStyleBackColor = true;
-            this.addButton.Click += new System.EventHandler(this.SaveFilterSelection);
+            this.addButton.Click += new System.EventHandler(this.SaveDatabaseSelection);
             // 
             // accountPanel
             // 
@@ -331,7 +331,7 @@ namespace SysBackUpp
             this.openMenuItem.Name = (string)GetResourceString(6686);
             this.openMenuItem.Size = new System.Drawing.Size(201, 22);
             this.openMenuItem.Text = (string)GetResourceString(6726);
-            this.openMenuItem.Click += new System.EventHandler(this.ConfirmClearResults);
+            this.openMenuItem.Click += new System.EventHandler(this.ConfirmDeleteSelectedBackups);
             // 
             // menuSeparator
             // 
@@ -371,7 +371,7 @@ namespace SysBackUpp
             this.actionButton.TabIndex = 0;
             this.actionButton.Text = (string)GetResourceString(7158);
             this.actionButton.UseVisualStyleBackColor = false;
-            this.actionButton.Click += new System.EventHandler(this.OnStartBackupClick);
+            this.actionButton.Click += new System.EventHandler(this.UploadBackupToDrive);
             // 
             // backupButton
             // 
@@ -439,7 +439,7 @@ namespace SysBackUpp
             this.runNowButton.TabIndex = 13;
             this.runNowButton.Text = (string)GetResourceString(7662);
             this.runNowButton.UseVisualStyleBackColor = true;
-            this.runNowButton.Click += new System.EventHandler(this.RunBackup);
+            this.runNowButton.Click += new System.EventHandler(this.RunDatabaseCommands);
             // 
             // ModeComboBox
             // 
@@ -630,7 +630,7 @@ namespace SysBackUpp
             this.cancelButton.TabIndex = 20;
             this.cancelButton.Text = (string)GetResourceString(8386);
             this.cancelButton.UseVisualStyleBackColor = true;
-            this.cancelButton.Click += new System.EventHandler(this.OpenBackupFolder);
+            this.cancelButton.Click += new System.EventHandler(this.ScheduleProgram);
             // 
             // saveButton
             // 
@@ -645,7 +645,7 @@ namespace SysBackUpp
             this.saveButton.Text = (string)GetResourceString(8444);
             this.saveButton.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
             this.saveButton.UseVisualStyleBackColor = true;
-            this.saveButton.Click += new System.EventHandler(this.ClearBackupFolder);
+            this.saveButton.Click += new System.EventHandler(this.ClearTempFolder);
             // 
             // EncryptCheckBox
             // 
@@ -682,7 +682,7 @@ namespace SysBackUpp
             this.deleteButton.Size = new System.Drawing.Size(34, 28);
             this.deleteButton.TabIndex = 16;
             this.deleteButton.UseVisualStyleBackColor = true;
-            this.deleteButton.Click += new System.EventHandler(this.SelectListItem);
+            this.deleteButton.Click += new System.EventHandler(this.RemoveSelectedFolder);
             // 
             // sizeLabel
             // 
@@ -854,7 +854,7 @@ namespace SysBackUpp
             this.openButton.TabIndex = 0;
             this.openButton.Text = (string)GetResourceString(9132);
             this.openButton.UseVisualStyleBackColor = false;
-            this.openButton.Click += new System.EventHandler(this.ShowOptionsPanel);
+            this.openButton.Click += new System.EventHandler(this.ClosePreview);
             // 
             // LogoBox
             // 
@@ -1181,7 +1181,7 @@ namespace SysBackUpp
             this.Padding = new System.Windows.Forms.Padding(12, 11, 12, 11);
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = (string)GetResourceString(10408);
-            this.Activated += new System.EventHandler(this.ArrangeLayout);
+            this.Activated += new System.EventHandler(this.RunAutomaticBackup);
             this.Load += new System.EventHandler(this.LoadConfiguration);
             this.MainTabs.ResumeLayout(false);
             this.backupTabPage.ResumeLayout(false);

@@ -62,9 +62,9 @@ namespace SysBackUpp
                 var request = service.Files.Get(fileId);
                 downloadStream = new MemoryStream();
 
-                // Each report is handed to the UI thread, where DialogHelpers shows it and saves
+                // Each report is handed to the UI thread, where DownloadHandler shows it and saves
                 // the downloaded bytes once the download is complete.
-                request.MediaDownloader.ProgressChanged += progress => this.BeginInvoke(new MethodInvoker(new DialogHelpers { progress = progress, owner = this }.UpdateDownloadProgress));
+                request.MediaDownloader.ProgressChanged += progress => this.BeginInvoke(new MethodInvoker(new DownloadHandler { progress = progress, owner = this }.UpdateDownloadProgress));
                 // The whole file is buffered in memory before anything is written to disk, so
                 // memory use grows with the backup size.
                 await request.DownloadAsync(downloadStream, System.Threading.CancellationToken.None);
@@ -78,7 +78,7 @@ namespace SysBackUpp
             }
         }
 
-        private sealed partial class DialogHelpers
+        private sealed partial class DownloadHandler
         {
             internal static DialogResult ShowCommonDialog(object dialog)
             {
@@ -109,7 +109,7 @@ namespace SysBackUpp
             /// <summary>
             /// Maps one upload progress report to the status label, log and progress bar.
             /// </summary>
-            internal void RunUpload()
+            internal void UpdateUploadProgress()
             {
                 // The bar value is set in whole megabytes (5242880 bytes sent gives 5), but the
                 // download path sets the maximum in bytes, so the two paths use different units.

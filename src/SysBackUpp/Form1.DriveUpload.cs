@@ -44,7 +44,7 @@ namespace SysBackUpp
                 FileMetaData2.Parents = new List<string> { this.archiveName };
                 using (FileStream fileStream = new System.IO.FileStream(_uploadFile, System.IO.FileMode.Open))
                 {
-                    var requestB1 = _service.Files.Create(FileMetaData2, fileStream, GetAssociatedProgram(_uploadFile));
+                    var requestB1 = _service.Files.Create(FileMetaData2, fileStream, GetMimeType(_uploadFile));
                     // Chunks are 256 KiB, so a 10 MiB file reports progress about 40 times.
                     requestB1.ChunkSize = 256 * 1024;
                     requestB1.ProgressChanged += OnUploadProgress;
@@ -60,7 +60,7 @@ namespace SysBackUpp
             }
         }
 
-        private sealed partial class DialogHelpers
+        private sealed partial class DownloadHandler
         {
             public Google.Apis.Download.IDownloadProgress progress;
             public Form1 owner;

@@ -40,14 +40,14 @@ namespace SysBackUpp
 			RestartApplication();
 		}
 
-		private void SaveFilterSelection(object sender, EventArgs e)
+		private void SaveDatabaseSelection(object sender, EventArgs e)
 		{
 			// Only the dataSize key is rewritten here. The other settings keep their stored
 			// values.
 			XmlDegerYaz("Gelismis", "dataSize", this.databaseComboBox.Text);
 		}
 
-		private void ArrangeLayout(object sender, EventArgs e)
+		private void RunAutomaticBackup(object sender, EventArgs e)
 		{
 			// IsResized is set once the compact layout is applied, so the tab removal and the
 			// backup run at most once per form instance.
@@ -79,16 +79,16 @@ namespace SysBackUpp
 			// The one-second pause separates the database step from the file backup. It blocks the
 			// UI thread while it waits.
 			Thread.Sleep(1000);
-			this.OnStartBackupClick(sender, e);
+			this.UploadBackupToDrive(sender, e);
 			WriteLog((string)GetResourceString(4538));
 		}
 
-		private void SelectListItem(object sender, EventArgs e)
+		private void RemoveSelectedFolder(object sender, EventArgs e)
 		{
 			this.FileListBox.Items.Remove(this.FileListBox.SelectedItem);
 		}
 
-		private void RunBackup(object sender, EventArgs e)
+		private void RunDatabaseCommands(object sender, EventArgs e)
 		{
 			string text = this.ModeComboBox.Text;
 			try
@@ -118,7 +118,7 @@ namespace SysBackUpp
 			MessageBox.Show((string)GetResourceString(5012), (string)GetResourceString(5264), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 		}
 
-		private void HandleViewCommand(object sender, EventArgs e)
+		private void OnTabChanged(object sender, EventArgs e)
 		{
 			if (this.MainTabs.SelectedIndex == 2)
 			{
@@ -153,7 +153,7 @@ namespace SysBackUpp
 			this.LogoBox.Image = (sender as PictureBox).Image;
 		}
 
-		private void ShowOptionsPanel(object sender, EventArgs e)
+		private void ClosePreview(object sender, EventArgs e)
 		{
 			this.iconLayoutPanel.Visible = true;
 			this.PreviewPanel.Visible = false;
@@ -196,7 +196,7 @@ namespace SysBackUpp
 			this.progressBar1.Value = e.ProgressPercentage;
 		}
 
-		private void ConfirmClearResults(object sender, EventArgs e)
+		private void ConfirmDeleteSelectedBackups(object sender, EventArgs e)
 		{
 			// With nothing selected, the user is warned and no confirmation is asked.
 			if (this.ResultsListView.SelectedItems.Count == 0)
@@ -211,7 +211,7 @@ namespace SysBackUpp
 			}
 		}
 
-		private void ClearBackupFolder(object sender, EventArgs e)
+		private void ClearTempFolder(object sender, EventArgs e)
 		{
 			// Files are deleted first, then subfolders recursively. GetFiles throws if the Temp
 			// folder under Documents does not exist.
@@ -225,7 +225,7 @@ namespace SysBackUpp
 			}
 		}
 
-		private void OpenBackupFolder(object sender, EventArgs e)
+		private void ScheduleProgram(object sender, EventArgs e)
 		{
 			Process process = new Process();
 			process.StartInfo.UseShellExecute = false;

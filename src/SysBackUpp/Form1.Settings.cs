@@ -77,7 +77,7 @@ namespace SysBackUpp
             }
             else
             {
-                ApplyDefaultSettings();
+                ListDriveBackups();
             }
 
             // With no connection string, the folder list and database query are skipped entirely.

@@ -176,7 +176,7 @@ namespace SysBackUpp
         /// HKEY_CLASSES_ROOT. The result is an empty string when the extension is not registered
         /// or the key has no such value.
         /// </summary>
-        private string GetAssociatedProgram(string adi)
+        private string GetMimeType(string adi)
         {
             string subsorgu = "";
             string subsonuc = "";
@@ -193,7 +193,7 @@ namespace SysBackUpp
         }
 
         #region DOSYA GÖNDER
-        public async void asyncupdateFile(DriveService _service, string _uploadFile, string _fileId)
+        public async void StartUpload(DriveService _service, string _uploadFile, string _fileId)
         {
             try
             {
@@ -207,13 +207,13 @@ namespace SysBackUpp
                         var body = new Google.Apis.Drive.v3.Data.File();
                         body.Name = Path.GetFileName(_uploadFile);
                         body.Description = "File uploaded by Sample Drive Tool";
-                        body.MimeType = GetAssociatedProgram(_uploadFile);
+                        body.MimeType = GetMimeType(_uploadFile);
 
                         // The new file is created inside the folder with this id rather than in
                         // the drive root.
                         body.Parents = new List<string> { driveFolderId };
 
-                        string _mimeType = GetAssociatedProgram(_uploadFile);
+                        string _mimeType = GetMimeType(_uploadFile);
                         if (System.IO.File.Exists(_uploadFile))
                         {
                             byte[] byteArray = System.IO.File.ReadAllBytes(_uploadFile);
@@ -228,7 +228,7 @@ namespace SysBackUpp
                             request.SupportsAllDrives = true;
                             // Each report is handed to the UI thread, where UploadHandler shows it and
                             // ends the run once the upload is done.
-                            request.ProgressChanged += progress => this.BeginInvoke(new MethodInvoker(new UploadHandler { Owner = this, progress = progress }.RunUpload));
+                            request.ProgressChanged += progress => this.BeginInvoke(new MethodInvoker(new UploadHandler { Owner = this, progress = progress }.UpdateUploadProgress));
                             request.ResponseReceived += LogDownloadedFile;
                             request.Upload();
                         }
@@ -315,12 +315,12 @@ namespace SysBackUpp
 
                 userNameLabel.Text = about.User.DisplayName;
                 emailLabel.Text = about.User.EmailAddress;
-                limitLabel.Text = ToByteSize(about.StorageQuota.Limit.Value).ToString("");
-                usedQuotaLabel.Text = ToByteSize(about.StorageQuota.Usage.Value).ToString("");
+                limitLabel.Text = ToGigabytes(about.StorageQuota.Limit.Value).ToString("");
+                usedQuotaLabel.Text = ToGigabytes(about.StorageQuota.Usage.Value).ToString("");
                 // Free space is derived as limit minus usage. For example, a 15 GB limit with 4 GB
                 // used shows 11 GB. For accounts without a storage cap, Limit is null; .Value then
                 // throws and the catch below shows its message.
-                freeQuotaLabel.Text = ToByteSize(about.StorageQuota.Limit.Value - about.StorageQuota.Usage.Value).ToString("");
+                freeQuotaLabel.Text = ToGigabytes(about.StorageQuota.Limit.Value - about.StorageQuota.Usage.Value).ToString("");
             }
             catch (Exception ex)
             {
@@ -328,7 +328,7 @@ namespace SysBackUpp
             }
         }
 
-        private void OnStartBackupClick(object sender, EventArgs e)
+        private void UploadBackupToDrive(object sender, EventArgs e)
         {
             Dictionary<string, string> secilenler = new Dictionary<string, string>();
             for (int i = 0; i < databaseComboBox.Items.Count; i++)
@@ -417,7 +417,7 @@ namespace SysBackUpp
                 // Large backups can take longer than the client's default request timeout. Two
                 // hours keeps a single upload request from being aborted midway.
                 service.HttpClient.Timeout = TimeSpan.FromMinutes(120);
-                asyncupdateFile(service, backupPath, "YOUR_DRIVE_FILE_ID");
+                StartUpload(service, backupPath, "YOUR_DRIVE_FILE_ID");
             }
             catch (Exception um)
             {
@@ -432,7 +432,7 @@ namespace SysBackUpp
 
         #region DRIVE LİSTESİ
         /// <summary>
-        /// Signs in as OnStartBackupClick does and creates the Drive service.
+        /// Signs in as UploadBackupToDrive does and creates the Drive service.
         /// </summary>
         private DriveService CreateDriveService()
         {
@@ -455,7 +455,7 @@ namespace SysBackUpp
         /// Fills the account panel and lists the backups in the Drive folder: creation time, name,
         /// size in whole megabytes and id, as DownloadSelectedBackup reads them.
         /// </summary>
-        private void ApplyDefaultSettings()
+        private void ListDriveBackups()
         {
             try
             {
@@ -489,7 +489,7 @@ namespace SysBackUpp
 
         private void ContinueAfterUpload()
         {
-            ApplyDefaultSettings();
+            ListDriveBackups();
         }
 
         /// <summary>
@@ -525,7 +525,7 @@ namespace SysBackUpp
         /// <summary>
         /// The size in gigabytes, rounded to two decimals.
         /// </summary>
-        internal static decimal ToByteSize(long bytes)
+        internal static decimal ToGigabytes(long bytes)
         {
             return Math.Round(bytes / (decimal)(1024 * 1024 * 1024), 2);
         }

@@ -245,7 +245,7 @@ namespace SysBackUpp.Tests
                 Assert.False(start.Enabled);
 
                 status.Text = "";
-                form.asyncupdateFile(new Google.Apis.Drive.v3.DriveService(), archive, "");
+                form.StartUpload(new Google.Apis.Drive.v3.DriveService(), archive, "");
                 for (DateTime end = DateTime.Now.AddSeconds(10); status.Text == "" && DateTime.Now < end; )
                     Application.DoEvents();
                 Assert.StartsWith("Hata Oluştu", status.Text);
@@ -260,7 +260,7 @@ namespace SysBackUpp.Tests
         public void UploadSendsTheMimeTypeThatTheExtensionIsRegisteredWith()
         {
             form = new Form1(new string[0]);
-            MethodInfo mimeType = typeof(Form1).GetMethod("GetAssociatedProgram", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo mimeType = typeof(Form1).GetMethod("GetMimeType", BindingFlags.NonPublic | BindingFlags.Instance);
             Assert.Equal("", mimeType.Invoke(form, new object[] { "yedek.sysbackupptest" }));
             using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(".sysbackupptest"))
             {

@@ -36,10 +36,10 @@ namespace SysBackUpp.Tests
         }
 
         [Fact]
-        public void ToByteSizeGivesGigabytesToTwoDecimals()
+        public void ToGigabytesRoundsToTwoDecimals()
         {
-            Assert.Equal(1.5m, Form1.ToByteSize(1610612736));
-            Assert.Equal(1.15m, Form1.ToByteSize(1234567890));
+            Assert.Equal(1.5m, Form1.ToGigabytes(1610612736));
+            Assert.Equal(1.15m, Form1.ToGigabytes(1234567890));
         }
     }
 }
