@@ -74,14 +74,14 @@ namespace SysBackUpp
 				backupButton.Enabled = false;
 				string backupName = DateTime.Now.Year.ToString((string)GetResourceString(620)) + DateTime.Now.Month.ToString((string)GetResourceString(632)) + DateTime.Now.Day.ToString((string)GetResourceString(632));
 
-				if (!isCancelled)
+				if (!skipDatabases)
 				{
 					if (list.Count == 0)
 					{
 						WriteLog("Hiçbir Sql dosyası seçilmemiş!");
-						// When FileNames contains "2" the run exits the application after logging,
+						// When CommandLineArgs contains "2" the run exits the application after logging,
 						// both here and on any failure below.
-						if (FileNames.Contains("2"))
+						if (CommandLineArgs.Contains("2"))
 						{
 							Application.Exit();
 						}
@@ -142,7 +142,7 @@ namespace SysBackUpp
 					{
 						zip.Password = ZipPassword;
 					}
-					if (!isCancelled)
+					if (!skipDatabases)
 					{						
 
 					foreach (KeyValuePair<string, string> kvp2 in list)
@@ -197,16 +197,16 @@ namespace SysBackUpp
 				}
 				// The non-short-circuit & evaluates every operand, which is harmless here because
 				// each is only a null-or-empty test. All three values are required to open a
-				// credentialed connection to backupDescription before copying.
-				if (!string.IsNullOrEmpty(destinationPath) & !string.IsNullOrEmpty(networkPassword) & !string.IsNullOrEmpty(backupDescription))
+				// credentialed connection to copyFolder before copying.
+				if (!string.IsNullOrEmpty(networkUserName) & !string.IsNullOrEmpty(networkPassword) & !string.IsNullOrEmpty(copyFolder))
 				{
 					StatusLabel.Text = "DB Yedeği kopyalanıyor...";
 					StatusLabel.Refresh();
-					System.Net.NetworkCredential credentials = new System.Net.NetworkCredential(destinationPath, networkPassword);
-					NetworkConnection networkConnection = new NetworkConnection(backupDescription, credentials);
+					System.Net.NetworkCredential credentials = new System.Net.NetworkCredential(networkUserName, networkPassword);
+					NetworkConnection networkConnection = new NetworkConnection(copyFolder, credentials);
 					try
 					{
-						System.IO.File.Copy(backupFolder + @"\YedeklenenDosyalar\" + backupName + (string)GetResourceString(802), backupDescription + @"\YedeklenenDosyalar\" + backupName + (string)GetResourceString(802), true);
+						System.IO.File.Copy(backupFolder + @"\YedeklenenDosyalar\" + backupName + (string)GetResourceString(802), copyFolder + @"\YedeklenenDosyalar\" + backupName + (string)GetResourceString(802), true);
 						StatusLabel.Text = "Kopyalama Tamamlandı.";
 						// Returning here skips the plain copy below, so a credentialed copy is
 						// never repeated without credentials.
@@ -217,18 +217,18 @@ namespace SysBackUpp
 						if (networkConnection != null) ((IDisposable)networkConnection).Dispose();
 					}
 				}
-				if (!string.IsNullOrEmpty(backupDescription))
+				if (!string.IsNullOrEmpty(copyFolder))
 				{
 					StatusLabel.Text = "DB Yedeği kopyalanıyor...";
 					StatusLabel.Refresh();
-					System.IO.File.Copy(backupFolder + @"\YedeklenenDosyalar\" + backupName + (string)GetResourceString(802), backupDescription + @"\YedeklenenDosyalar\" + backupName + (string)GetResourceString(802), true);
+					System.IO.File.Copy(backupFolder + @"\YedeklenenDosyalar\" + backupName + (string)GetResourceString(802), copyFolder + @"\YedeklenenDosyalar\" + backupName + (string)GetResourceString(802), true);
 					StatusLabel.Text = "Kopyalama Tamamlandı.";
 				}
 			}
 			catch (Exception ex)
 			{
 				WriteLog("Hata : " + ex.Message);
-				if (FileNames.Contains("2"))
+				if (CommandLineArgs.Contains("2"))
 				{
 					Application.Exit();
 				}

@@ -47,7 +47,7 @@ namespace SysBackUpp
                 var initializer = new Google.Apis.Services.BaseClientService.Initializer()
                 {
                     HttpClientInitializer = credential,
-                    ApplicationName = ClientSecretsText,
+                    ApplicationName = DriveApplicationName,
                 };
                 var service = new Google.Apis.Drive.v3.DriveService(initializer);
 
@@ -134,9 +134,9 @@ namespace SysBackUpp
                             Owner.WriteLog(GetLocalizedString(11710));
                             // The action button is re-enabled only on completion, not on failure.
                             Owner.actionButton.Enabled = true;
-                            // When the file list holds this entry, a completed upload ends the
+                            // When the command line holds this entry, a completed upload ends the
                             // application instead of continuing with the next step.
-                            if (Owner.FileNames.Contains(GetLocalizedString(1574)))
+                            if (Owner.CommandLineArgs.Contains(GetLocalizedString(1574)))
                             {
                                 Application.Exit();
                             }
@@ -154,7 +154,7 @@ namespace SysBackUpp
                             Owner.WriteLog(GetLocalizedString(11850) + Owner.StatusLabel.Text);
                             // A failed upload also ends the application in the same case;
                             // otherwise the form stays open with the error shown.
-                            if (Owner.FileNames.Contains(GetLocalizedString(1574)))
+                            if (Owner.CommandLineArgs.Contains(GetLocalizedString(1574)))
                             {
                                 Application.Exit();
                             }

@@ -21,12 +21,12 @@ namespace SysBackUpp
             try
             {
 
-                // An empty archiveName means no backup container exists yet; its id is created
+                // An empty containerId means no backup container exists yet; its id is created
                 // once, saved to settings and then reused as the parent of every later upload.
-                if (this.archiveName == "")
+                if (this.containerId == "")
                 {
                     var FileMetaData = new Google.Apis.Drive.v3.Data.File();
-                    FileMetaData.Name = this.portNumber + "_Backup";
+                    FileMetaData.Name = this.containerPrefix + "_Backup";
                     FileMetaData.MimeType = "application/vnd.google-apps.folder";
                     var request = _service.Files.Create(FileMetaData);
                     request.Fields = "*";
@@ -34,14 +34,14 @@ namespace SysBackUpp
                     // The id is written to settings before the upload, so a failed upload does not
                     // create a second container next time.
                     XmlDegerYaz("GoogleDrive", "FolderId", files.Id);
-                    this.archiveName = files.Id;
+                    this.containerId = files.Id;
                 }
                 var FileMetaData2 = new Google.Apis.Drive.v3.Data.File();
                 FileMetaData2.Name = Path.GetFileName(_uploadFile);        // get file name 
-                FileMetaData2.Description = "SysBackUp " + DateTime.Now.ToString() + " " + this.archiveName;
+                FileMetaData2.Description = "SysBackUp " + DateTime.Now.ToString() + " " + this.containerId;
                 // Each file is placed under the stored id; if that id is stale the create call
                 // fails and the catch shows the message.
-                FileMetaData2.Parents = new List<string> { this.archiveName };
+                FileMetaData2.Parents = new List<string> { this.containerId };
                 using (FileStream fileStream = new System.IO.FileStream(_uploadFile, System.IO.FileMode.Open))
                 {
                     var requestB1 = _service.Files.Create(FileMetaData2, fileStream, GetMimeType(_uploadFile));

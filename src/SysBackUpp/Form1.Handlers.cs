@@ -55,7 +55,7 @@ namespace SysBackUpp
 			{
 				return;
 			}
-			if (!this.FileNames.Contains((string)GetResourceString(1574)))
+			if (!this.CommandLineArgs.Contains((string)GetResourceString(1574)))
 			{
 				return;
 			}

@@ -27,33 +27,33 @@ namespace SysBackUpp
         private void LoadConfiguration(object sender, EventArgs e)
         {
             WriteLog(GetResourceString(3616));
-            archiveName = XmlDegerAl(GetResourceString(3652), GetResourceString(3680));
+            containerId = XmlDegerAl(GetResourceString(3652), GetResourceString(3680));
             connectionString = XmlDegerAl(GetResourceString(3652), GetResourceString(3700));
-            isCancelled = XmlDegerAl(GetResourceString(3652), GetResourceString(3736)) == GetResourceString(3758);
-            isBusy = XmlDegerAl(GetResourceString(3652), GetResourceString(3770)) == GetResourceString(3758);
+            skipDatabases = XmlDegerAl(GetResourceString(3652), GetResourceString(3736)) == GetResourceString(3758);
+            skipDrive = XmlDegerAl(GetResourceString(3652), GetResourceString(3770)) == GetResourceString(3758);
             backupFolder = XmlDegerAl(GetResourceString(3652), GetResourceString(3788));
             extraFiles = XmlDegerAl(GetResourceString(3652), GetResourceString(3806)).Split(new char[] { ';' });
             ServerTextBox.Text = XmlDegerAl(GetResourceString(3652), GetResourceString(3830));
             ZipPassword = XmlDegerAl(GetResourceString(3652), GetResourceString(3830));
             startDatePicker.Text = XmlDegerAl(GetResourceString(3652), GetResourceString(3856));
-            backupDescription = XmlDegerAl(GetResourceString(3652), GetResourceString(3884));
+            copyFolder = XmlDegerAl(GetResourceString(3652), GetResourceString(3884));
             driveFolderId = XmlDegerAl(GetResourceString(3652), GetResourceString(3904));
             // An empty saved value falls back to the built-in default.
             if (driveFolderId == "")
                 driveFolderId = GetResourceString(332);
-            destinationPath = XmlDegerAl(GetResourceString(3652), GetResourceString(3924));
+            networkUserName = XmlDegerAl(GetResourceString(3652), GetResourceString(3924));
             networkPassword = XmlDegerAl(GetResourceString(3652), GetResourceString(3942));
-            portNumber = XmlDegerAl(GetResourceString(3652), GetResourceString(3960));
+            containerPrefix = XmlDegerAl(GetResourceString(3652), GetResourceString(3960));
 
-            FolderPathBox.Text = backupDescription;
+            FolderPathBox.Text = copyFolder;
             ExcludeTextBox.Text = networkPassword;
-            DestinationTextBox.Text = destinationPath;
+            DestinationTextBox.Text = networkUserName;
             NameTextBox.Text = driveFolderId;
-            IntervalTextBox.Text = portNumber;
+            IntervalTextBox.Text = containerPrefix;
 
             // Without a saved connection and outside this mode, the user is sent to the settings
             // tab, and nothing after this point is loaded.
-            if (!isCancelled && connectionString == "")
+            if (!skipDatabases && connectionString == "")
             {
                 MessageBox.Show(GetResourceString(3992));
                 MainTabs.SelectTab(2);
@@ -61,13 +61,13 @@ namespace SysBackUpp
                 return;
             }
 
-            if (isCancelled)
+            if (skipDatabases)
             {
                 CompressCheckBox.CheckState = CheckState.Checked;
                 databasePanel.Visible = false;
             }
 
-            if (isBusy)
+            if (skipDrive)
             {
                 EncryptCheckBox.CheckState = CheckState.Checked;
                 ResultsListView.Visible = false;
@@ -95,7 +95,7 @@ namespace SysBackUpp
             {
                 TargetTextBox.Text = connectionString;
                 maskedConnectionTextBox.Text = MaskConnectionString(connectionString);
-                if (!isCancelled)
+                if (!skipDatabases)
                 {
                     sqlConnection.ConnectionString = connectionString;
                     // The connection is closed first because calling Open on a connection that is
@@ -120,7 +120,7 @@ namespace SysBackUpp
                     }
                     sqlConnection.Close();
 
-                    if (!isCancelled)
+                    if (!skipDatabases)
                     {
                         string[] selected = XmlDegerAl(GetResourceString(3652), GetResourceString(4250)).Split(new char[] { ',' });
                         // Splitting an empty setting gives one empty element, so this check stands

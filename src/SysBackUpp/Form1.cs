@@ -40,25 +40,25 @@ namespace SysBackUpp
         /// changing this list means discarding the cached token file.
         /// </summary>
         private static string[] Scopes = { DriveService.Scope.Drive };
-        private static string ClientSecretsText = "";
+        private static string DriveApplicationName = "";
 
         private string backupFolder = "";
-        private bool isCancelled;
-        private bool isBusy;
+        private bool skipDatabases;
+        private bool skipDrive;
         private string networkPassword = "";
         private string encryptionKey = "";
         private MemoryStream uploadStream;
         private MemoryStream downloadStream;
         private string backupTitle = "";
         private string connectionString = "";
-        private string backupDescription = "";
-        private string destinationPath = "";
+        private string copyFolder = "";
+        private string networkUserName = "";
         private string backupSource = "";
-        private string portNumber;
-        private string archiveName;
+        private string containerPrefix;
+        private string containerId;
         private string driveFolderId = "YOUR_DRIVE_FOLDER_ID";
         private string[] extraFiles;
-        private string[] FileNames;
+        private string[] CommandLineArgs;
         private string ZipPassword = "";
         private bool IsResized;
         private StreamWriter logWriter;
@@ -167,7 +167,7 @@ namespace SysBackUpp
         {
             // The command-line arguments are kept before the designer code runs, so they are
             // available to handlers wired up in InitializeComponent.
-            FileNames = args;
+            CommandLineArgs = args;
             InitializeComponent();
         }
 
@@ -343,7 +343,7 @@ namespace SysBackUpp
 
             // With the "no Drive" setting on, nothing is uploaded. This check comes after the
             // selection loop, so the checkboxes are still read but nothing changes.
-            if (isBusy)
+            if (skipDrive)
             {
                 WriteLog("");
                 return;
@@ -353,8 +353,8 @@ namespace SysBackUpp
             string tarih = DateTime.Now.Year.ToString((string)GetResourceString(620)) + DateTime.Now.Month.ToString((string)GetResourceString(632)) + DateTime.Now.Day.ToString((string)GetResourceString(632));
             string dosyaadi = tarih;
 
-            // An empty selection stops the run only when the run is not cancelled.
-            if (!isCancelled && secilenler.Count == 0)
+            // An empty selection stops the run only when databases are not skipped.
+            if (!skipDatabases && secilenler.Count == 0)
             {
                 WriteLog("");
                 return;
@@ -362,7 +362,7 @@ namespace SysBackUpp
 
             try
             {
-                if (!isCancelled)
+                if (!skipDatabases)
                 {
                     if (secilenler.Count > 1)
                     {
@@ -406,7 +406,7 @@ namespace SysBackUpp
                 var service = new DriveService(new Google.Apis.Services.BaseClientService.Initializer()
                 {
                     HttpClientInitializer = credential,
-                    ApplicationName = ClientSecretsText,
+                    ApplicationName = DriveApplicationName,
                 });
 
                 FileInfo fileInfo = new FileInfo(backupPath);
@@ -447,7 +447,7 @@ namespace SysBackUpp
             return new DriveService(new Google.Apis.Services.BaseClientService.Initializer()
             {
                 HttpClientInitializer = credential,
-                ApplicationName = ClientSecretsText,
+                ApplicationName = DriveApplicationName,
             });
         }
 
