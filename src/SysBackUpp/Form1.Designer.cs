@@ -43,9 +43,9 @@ namespace SysBackUpp
             this.typeColumnHeader = new System.Windows.Forms.ColumnHeader();
             this.nameColumnHeader = new System.Windows.Forms.ColumnHeader();
             this.trayMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.openMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.downloadMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.accountLabel = new System.Windows.Forms.Label();
             this.actionButton = new System.Windows.Forms.Button();
             this.backupButton = new System.Windows.Forms.Button();
@@ -61,25 +61,25 @@ namespace SysBackUpp
             this.extensionLabel = new System.Windows.Forms.Label();
             this.IntervalTextBox = new System.Windows.Forms.TextBox();
             this.dayLabel = new System.Windows.Forms.Label();
-            this.ExcludeTextBox = new System.Windows.Forms.TextBox();
+            this.NetworkPasswordTextBox = new System.Windows.Forms.TextBox();
             this.intervalLabel = new System.Windows.Forms.Label();
-            this.DestinationTextBox = new System.Windows.Forms.TextBox();
+            this.NetworkUserTextBox = new System.Windows.Forms.TextBox();
             this.testButton = new System.Windows.Forms.Button();
             this.folderLabel = new System.Windows.Forms.Label();
             this.FolderPathBox = new System.Windows.Forms.TextBox();
             this.dateLabel = new System.Windows.Forms.Label();
             this.startDatePicker = new System.Windows.Forms.DateTimePicker();
-            this.cancelButton = new System.Windows.Forms.Button();
-            this.saveButton = new System.Windows.Forms.Button();
+            this.scheduleButton = new System.Windows.Forms.Button();
+            this.clearTempButton = new System.Windows.Forms.Button();
             this.EncryptCheckBox = new System.Windows.Forms.CheckBox();
             this.CompressCheckBox = new System.Windows.Forms.CheckBox();
             this.deleteButton = new System.Windows.Forms.Button();
             this.sizeLabel = new System.Windows.Forms.Label();
-            this.ServerTextBox = new System.Windows.Forms.TextBox();
+            this.ZipPasswordTextBox = new System.Windows.Forms.TextBox();
             this.TargetTextBox = new System.Windows.Forms.TextBox();
-            this.refreshButton = new System.Windows.Forms.Button();
+            this.saveSettingsButton = new System.Windows.Forms.Button();
             this.userLabel = new System.Windows.Forms.Label();
-            this.loginButton = new System.Windows.Forms.Button();
+            this.addFolderButton = new System.Windows.Forms.Button();
             this.FileListBox = new System.Windows.Forms.ListBox();
             this.browseButton = new System.Windows.Forms.Button();
             this.pathLabel = new System.Windows.Forms.Label();
@@ -319,32 +319,32 @@ namespace SysBackUpp
             // trayMenu
             // 
             this.trayMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.openMenuItem,
+            this.deleteMenuItem,
             this.menuSeparator,
-            this.exitMenuItem});
+            this.downloadMenuItem});
             this.trayMenu.Name = (string)GetResourceString(6596);
             this.trayMenu.Size = new System.Drawing.Size(202, 54);
             // 
-            // openMenuItem
+            // deleteMenuItem
             // 
-            this.openMenuItem.Image = ((System.Drawing.Image)(resources.GetObject((string)GetResourceString(6634))));
-            this.openMenuItem.Name = (string)GetResourceString(6686);
-            this.openMenuItem.Size = new System.Drawing.Size(201, 22);
-            this.openMenuItem.Text = (string)GetResourceString(6726);
-            this.openMenuItem.Click += new System.EventHandler(this.ConfirmDeleteSelectedBackups);
+            this.deleteMenuItem.Image = ((System.Drawing.Image)(resources.GetObject((string)GetResourceString(6634))));
+            this.deleteMenuItem.Name = (string)GetResourceString(6686);
+            this.deleteMenuItem.Size = new System.Drawing.Size(201, 22);
+            this.deleteMenuItem.Text = (string)GetResourceString(6726);
+            this.deleteMenuItem.Click += new System.EventHandler(this.ConfirmDeleteSelectedBackups);
             // 
             // menuSeparator
             // 
             this.menuSeparator.Name = (string)GetResourceString(6782);
             this.menuSeparator.Size = new System.Drawing.Size(198, 6);
             // 
-            // exitMenuItem
+            // downloadMenuItem
             // 
-            this.exitMenuItem.Image = ((System.Drawing.Image)(resources.GetObject((string)GetResourceString(6824))));
-            this.exitMenuItem.Name = (string)GetResourceString(6910);
-            this.exitMenuItem.Size = new System.Drawing.Size(201, 22);
-            this.exitMenuItem.Text = (string)GetResourceString(6984);
-            this.exitMenuItem.Click += new System.EventHandler(this.StartDownload);
+            this.downloadMenuItem.Image = ((System.Drawing.Image)(resources.GetObject((string)GetResourceString(6824))));
+            this.downloadMenuItem.Name = (string)GetResourceString(6910);
+            this.downloadMenuItem.Size = new System.Drawing.Size(201, 22);
+            this.downloadMenuItem.Text = (string)GetResourceString(6984);
+            this.downloadMenuItem.Click += new System.EventHandler(this.StartDownload);
             // 
             // accountLabel
             // 
@@ -459,25 +459,25 @@ namespace SysBackUpp
             this.restoreTabPage.Controls.Add(this.extensionLabel);
             this.restoreTabPage.Controls.Add(this.IntervalTextBox);
             this.restoreTabPage.Controls.Add(this.dayLabel);
-            this.restoreTabPage.Controls.Add(this.ExcludeTextBox);
+            this.restoreTabPage.Controls.Add(this.NetworkPasswordTextBox);
             this.restoreTabPage.Controls.Add(this.intervalLabel);
-            this.restoreTabPage.Controls.Add(this.DestinationTextBox);
+            this.restoreTabPage.Controls.Add(this.NetworkUserTextBox);
             this.restoreTabPage.Controls.Add(this.testButton);
             this.restoreTabPage.Controls.Add(this.folderLabel);
             this.restoreTabPage.Controls.Add(this.FolderPathBox);
             this.restoreTabPage.Controls.Add(this.dateLabel);
             this.restoreTabPage.Controls.Add(this.startDatePicker);
-            this.restoreTabPage.Controls.Add(this.cancelButton);
-            this.restoreTabPage.Controls.Add(this.saveButton);
+            this.restoreTabPage.Controls.Add(this.scheduleButton);
+            this.restoreTabPage.Controls.Add(this.clearTempButton);
             this.restoreTabPage.Controls.Add(this.EncryptCheckBox);
             this.restoreTabPage.Controls.Add(this.CompressCheckBox);
             this.restoreTabPage.Controls.Add(this.deleteButton);
             this.restoreTabPage.Controls.Add(this.sizeLabel);
-            this.restoreTabPage.Controls.Add(this.ServerTextBox);
+            this.restoreTabPage.Controls.Add(this.ZipPasswordTextBox);
             this.restoreTabPage.Controls.Add(this.TargetTextBox);
-            this.restoreTabPage.Controls.Add(this.refreshButton);
+            this.restoreTabPage.Controls.Add(this.saveSettingsButton);
             this.restoreTabPage.Controls.Add(this.userLabel);
-            this.restoreTabPage.Controls.Add(this.loginButton);
+            this.restoreTabPage.Controls.Add(this.addFolderButton);
             this.restoreTabPage.Controls.Add(this.FileListBox);
             this.restoreTabPage.Controls.Add(this.browseButton);
             this.restoreTabPage.Controls.Add(this.pathLabel);
@@ -540,13 +540,13 @@ namespace SysBackUpp
             this.dayLabel.TabIndex = 29;
             this.dayLabel.Text = (string)GetResourceString(7974);
             // 
-            // ExcludeTextBox
+            // NetworkPasswordTextBox
             // 
-            this.ExcludeTextBox.Location = new System.Drawing.Point(177, 154);
-            this.ExcludeTextBox.Name = (string)GetResourceString(8002);
-            this.ExcludeTextBox.PasswordChar = '•';
-            this.ExcludeTextBox.Size = new System.Drawing.Size(160, 22);
-            this.ExcludeTextBox.TabIndex = 28;
+            this.NetworkPasswordTextBox.Location = new System.Drawing.Point(177, 154);
+            this.NetworkPasswordTextBox.Name = (string)GetResourceString(8002);
+            this.NetworkPasswordTextBox.PasswordChar = '•';
+            this.NetworkPasswordTextBox.Size = new System.Drawing.Size(160, 22);
+            this.NetworkPasswordTextBox.TabIndex = 28;
             // 
             // intervalLabel
             // 
@@ -559,12 +559,12 @@ namespace SysBackUpp
             this.intervalLabel.TabIndex = 27;
             this.intervalLabel.Text = (string)GetResourceString(8044);
             // 
-            // DestinationTextBox
+            // NetworkUserTextBox
             // 
-            this.DestinationTextBox.Location = new System.Drawing.Point(10, 154);
-            this.DestinationTextBox.Name = (string)GetResourceString(8072);
-            this.DestinationTextBox.Size = new System.Drawing.Size(160, 22);
-            this.DestinationTextBox.TabIndex = 26;
+            this.NetworkUserTextBox.Location = new System.Drawing.Point(10, 154);
+            this.NetworkUserTextBox.Name = (string)GetResourceString(8072);
+            this.NetworkUserTextBox.Size = new System.Drawing.Size(160, 22);
+            this.NetworkUserTextBox.TabIndex = 26;
             // 
             // testButton
             // 
@@ -618,34 +618,34 @@ namespace SysBackUpp
             this.startDatePicker.Size = new System.Drawing.Size(219, 27);
             this.startDatePicker.TabIndex = 50;
             // 
-            // cancelButton
+            // scheduleButton
             // 
-            this.cancelButton.Font = new System.Drawing.Font((string)GetResourceString(82), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.cancelButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.cancelButton.ImageKey = (string)GetResourceString(184);
-            this.cancelButton.ImageList = this.iconImageList;
-            this.cancelButton.Location = new System.Drawing.Point(647, 212);
-            this.cancelButton.Name = (string)GetResourceString(206);
-            this.cancelButton.Size = new System.Drawing.Size(219, 35);
-            this.cancelButton.TabIndex = 20;
-            this.cancelButton.Text = (string)GetResourceString(8386);
-            this.cancelButton.UseVisualStyleBackColor = true;
-            this.cancelButton.Click += new System.EventHandler(this.ScheduleProgram);
+            this.scheduleButton.Font = new System.Drawing.Font((string)GetResourceString(82), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.scheduleButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.scheduleButton.ImageKey = (string)GetResourceString(184);
+            this.scheduleButton.ImageList = this.iconImageList;
+            this.scheduleButton.Location = new System.Drawing.Point(647, 212);
+            this.scheduleButton.Name = (string)GetResourceString(206);
+            this.scheduleButton.Size = new System.Drawing.Size(219, 35);
+            this.scheduleButton.TabIndex = 20;
+            this.scheduleButton.Text = (string)GetResourceString(8386);
+            this.scheduleButton.UseVisualStyleBackColor = true;
+            this.scheduleButton.Click += new System.EventHandler(this.ScheduleProgram);
             // 
-            // saveButton
+            // clearTempButton
             // 
-            this.saveButton.Font = new System.Drawing.Font((string)GetResourceString(82), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.saveButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.saveButton.ImageKey = (string)GetResourceString(6204);
-            this.saveButton.ImageList = this.iconImageList;
-            this.saveButton.Location = new System.Drawing.Point(647, 111);
-            this.saveButton.Name = (string)GetResourceString(8426);
-            this.saveButton.Size = new System.Drawing.Size(219, 39);
-            this.saveButton.TabIndex = 19;
-            this.saveButton.Text = (string)GetResourceString(8444);
-            this.saveButton.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
-            this.saveButton.UseVisualStyleBackColor = true;
-            this.saveButton.Click += new System.EventHandler(this.ClearTempFolder);
+            this.clearTempButton.Font = new System.Drawing.Font((string)GetResourceString(82), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.clearTempButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.clearTempButton.ImageKey = (string)GetResourceString(6204);
+            this.clearTempButton.ImageList = this.iconImageList;
+            this.clearTempButton.Location = new System.Drawing.Point(647, 111);
+            this.clearTempButton.Name = (string)GetResourceString(8426);
+            this.clearTempButton.Size = new System.Drawing.Size(219, 39);
+            this.clearTempButton.TabIndex = 19;
+            this.clearTempButton.Text = (string)GetResourceString(8444);
+            this.clearTempButton.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.clearTempButton.UseVisualStyleBackColor = true;
+            this.clearTempButton.Click += new System.EventHandler(this.ClearTempFolder);
             // 
             // EncryptCheckBox
             // 
@@ -695,13 +695,13 @@ namespace SysBackUpp
             this.sizeLabel.TabIndex = 15;
             this.sizeLabel.Text = (string)GetResourceString(8648);
             // 
-            // ServerTextBox
+            // ZipPasswordTextBox
             // 
-            this.ServerTextBox.Location = new System.Drawing.Point(647, 54);
-            this.ServerTextBox.Name = (string)GetResourceString(152);
-            this.ServerTextBox.PasswordChar = '•';
-            this.ServerTextBox.Size = new System.Drawing.Size(219, 22);
-            this.ServerTextBox.TabIndex = 14;
+            this.ZipPasswordTextBox.Location = new System.Drawing.Point(647, 54);
+            this.ZipPasswordTextBox.Name = (string)GetResourceString(152);
+            this.ZipPasswordTextBox.PasswordChar = '•';
+            this.ZipPasswordTextBox.Size = new System.Drawing.Size(219, 22);
+            this.ZipPasswordTextBox.TabIndex = 14;
             // 
             // TargetTextBox
             // 
@@ -712,19 +712,19 @@ namespace SysBackUpp
             this.TargetTextBox.TabIndex = 13;
             this.TargetTextBox.Visible = false;
             // 
-            // refreshButton
+            // saveSettingsButton
             // 
-            this.refreshButton.Font = new System.Drawing.Font((string)GetResourceString(82), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.refreshButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.refreshButton.ImageKey = (string)GetResourceString(6008);
-            this.refreshButton.ImageList = this.iconImageList;
-            this.refreshButton.Location = new System.Drawing.Point(647, 301);
-            this.refreshButton.Name = (string)GetResourceString(8694);
-            this.refreshButton.Size = new System.Drawing.Size(219, 41);
-            this.refreshButton.TabIndex = 12;
-            this.refreshButton.Text = (string)GetResourceString(8712);
-            this.refreshButton.UseVisualStyleBackColor = true;
-            this.refreshButton.Click += new System.EventHandler(this.SaveSettings);
+            this.saveSettingsButton.Font = new System.Drawing.Font((string)GetResourceString(82), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.saveSettingsButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.saveSettingsButton.ImageKey = (string)GetResourceString(6008);
+            this.saveSettingsButton.ImageList = this.iconImageList;
+            this.saveSettingsButton.Location = new System.Drawing.Point(647, 301);
+            this.saveSettingsButton.Name = (string)GetResourceString(8694);
+            this.saveSettingsButton.Size = new System.Drawing.Size(219, 41);
+            this.saveSettingsButton.TabIndex = 12;
+            this.saveSettingsButton.Text = (string)GetResourceString(8712);
+            this.saveSettingsButton.UseVisualStyleBackColor = true;
+            this.saveSettingsButton.Click += new System.EventHandler(this.SaveSettings);
             // 
             // userLabel
             // 
@@ -737,19 +737,19 @@ namespace SysBackUpp
             this.userLabel.TabIndex = 11;
             this.userLabel.Text = (string)GetResourceString(8762);
             // 
-            // loginButton
+            // addFolderButton
             // 
-            this.loginButton.Font = new System.Drawing.Font((string)GetResourceString(82), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.loginButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.loginButton.ImageKey = (string)GetResourceString(6234);
-            this.loginButton.ImageList = this.iconImageList;
-            this.loginButton.Location = new System.Drawing.Point(6, 332);
-            this.loginButton.Name = (string)GetResourceString(8832);
-            this.loginButton.Size = new System.Drawing.Size(352, 28);
-            this.loginButton.TabIndex = 10;
-            this.loginButton.Text = (string)GetResourceString(8850);
-            this.loginButton.UseVisualStyleBackColor = true;
-            this.loginButton.Click += new System.EventHandler(this.BrowseAndAddFolder);
+            this.addFolderButton.Font = new System.Drawing.Font((string)GetResourceString(82), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.addFolderButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.addFolderButton.ImageKey = (string)GetResourceString(6234);
+            this.addFolderButton.ImageList = this.iconImageList;
+            this.addFolderButton.Location = new System.Drawing.Point(6, 332);
+            this.addFolderButton.Name = (string)GetResourceString(8832);
+            this.addFolderButton.Size = new System.Drawing.Size(352, 28);
+            this.addFolderButton.TabIndex = 10;
+            this.addFolderButton.Text = (string)GetResourceString(8850);
+            this.addFolderButton.UseVisualStyleBackColor = true;
+            this.addFolderButton.Click += new System.EventHandler(this.BrowseAndAddFolder);
             // 
             // FileListBox
             // 

@@ -15,12 +15,12 @@ namespace SysBackUpp
 			string text = "";
 			XmlDegerYaz("Gelismis", "Yol", this.TargetTextBox.Text);
 			XmlDegerYaz("Gelismis", "Kls", this.SourceTextBox.Text);
-			XmlDegerYaz("Gelismis", "Şifre", this.ServerTextBox.Text);
+			XmlDegerYaz("Gelismis", "Şifre", this.ZipPasswordTextBox.Text);
 			XmlDegerYaz("Gelismis", "Indir", this.CompressCheckBox.Checked.ToString());
 			XmlDegerYaz("Gelismis", "zip", this.EncryptCheckBox.Checked.ToString());
 			XmlDegerYaz("Gelismis", "Sifreli", this.FolderPathBox.Text);
-			XmlDegerYaz("Gelismis", "CTime", this.DestinationTextBox.Text);
-			XmlDegerYaz("Gelismis", "WinRar", this.ExcludeTextBox.Text);
+			XmlDegerYaz("Gelismis", "CTime", this.NetworkUserTextBox.Text);
+			XmlDegerYaz("Gelismis", "WinRar", this.NetworkPasswordTextBox.Text);
 			XmlDegerYaz("Gelismis", "dataSize", this.databaseComboBox.Text);
 			XmlDegerYaz("Gelismis", "Senkron", this.IntervalTextBox.Text);
 			XmlDegerYaz("Gelismis", (string)GetResourceString(3680), "");

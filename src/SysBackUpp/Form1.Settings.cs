@@ -33,7 +33,7 @@ namespace SysBackUpp
             skipDrive = XmlDegerAl(GetResourceString(3652), GetResourceString(3770)) == GetResourceString(3758);
             backupFolder = XmlDegerAl(GetResourceString(3652), GetResourceString(3788));
             extraFiles = XmlDegerAl(GetResourceString(3652), GetResourceString(3806)).Split(new char[] { ';' });
-            ServerTextBox.Text = XmlDegerAl(GetResourceString(3652), GetResourceString(3830));
+            ZipPasswordTextBox.Text = XmlDegerAl(GetResourceString(3652), GetResourceString(3830));
             ZipPassword = XmlDegerAl(GetResourceString(3652), GetResourceString(3830));
             startDatePicker.Text = XmlDegerAl(GetResourceString(3652), GetResourceString(3856));
             copyFolder = XmlDegerAl(GetResourceString(3652), GetResourceString(3884));
@@ -46,8 +46,8 @@ namespace SysBackUpp
             containerPrefix = XmlDegerAl(GetResourceString(3652), GetResourceString(3960));
 
             FolderPathBox.Text = copyFolder;
-            ExcludeTextBox.Text = networkPassword;
-            DestinationTextBox.Text = networkUserName;
+            NetworkPasswordTextBox.Text = networkPassword;
+            NetworkUserTextBox.Text = networkUserName;
             NameTextBox.Text = driveFolderId;
             IntervalTextBox.Text = containerPrefix;
 

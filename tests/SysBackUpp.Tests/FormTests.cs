@@ -286,7 +286,7 @@ namespace SysBackUpp.Tests
             Get<TabControl>("MainTabs").SelectedIndex = 0;
 
             // No backup is selected and no credentials.json stands beside the program.
-            string written = LoggedDuring(() => Get<ToolStripMenuItem>("exitMenuItem").PerformClick());
+            string written = LoggedDuring(() => Get<ToolStripMenuItem>("downloadMenuItem").PerformClick());
 
             Assert.Contains("Google Drive Hatası", written);
             Assert.Equal("Otomatik Yedekleme Aktif", Get<Label>("StatusLabel").Text);
@@ -302,7 +302,7 @@ namespace SysBackUpp.Tests
 
             using (Dialogs dialogs = new Dialogs(Dialogs.Ok))
             {
-                Get<ToolStripMenuItem>("openMenuItem").PerformClick();
+                Get<ToolStripMenuItem>("deleteMenuItem").PerformClick();
                 Assert.Single(dialogs.Seen);
             }
             Assert.Single(backups.Items);
@@ -339,7 +339,7 @@ namespace SysBackUpp.Tests
         }
 
         [Fact]
-        public void SaveButtonEmptiesTheTemporaryFolder()
+        public void ClearTempButtonEmptiesTheTemporaryFolder()
         {
             string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             // test.runsettings gives the test host a home of its own; never empty the user's.
@@ -351,7 +351,7 @@ namespace SysBackUpp.Tests
             try
             {
                 Open();
-                Get<Button>("saveButton").PerformClick();
+                Get<Button>("clearTempButton").PerformClick();
 
                 Assert.Empty(Directory.GetFileSystemEntries(temp));
             }
