@@ -57,7 +57,7 @@ namespace SysBackUpp
 				// writer is closed.
 				if (logWriter != null) logWriter.Close();
 			}}
-        private void BackupDatabases(object b,EventArgs e)
+        private void BackupDatabases(object sender, EventArgs e)
         {
 			Dictionary<string, string> list = new Dictionary<string, string>();
 			for(int i = 0; i < databaseComboBox.Items.Count; i++)
@@ -238,7 +238,7 @@ namespace SysBackUpp
 				backupButton.Enabled = true;
 			}
 		}
-		private void OnZipSaveProgress(object b, SaveProgressEventArgs e)
+		private void OnZipSaveProgress(object sender, SaveProgressEventArgs e)
 		{
 			if (e.EventType == ZipProgressEventType.Saving_Completed)
 			{
@@ -252,7 +252,7 @@ namespace SysBackUpp
 				StatusLabel.Refresh();
 			}
 		}
-		private void OnZipAddProgress(object b, AddProgressEventArgs e)
+		private void OnZipAddProgress(object sender, AddProgressEventArgs e)
 		{
 			Console.WriteLine(e.EventType.ToString());
 			if (e.EventType == ZipProgressEventType.Adding_Completed)
@@ -326,7 +326,7 @@ namespace SysBackUpp
 			}
 			return builder.ConnectionString;
 		}
-		private bool HasBackupFromToday(string b)
+		private bool HasBackupFromToday(string databaseName)
 		{
 			if (sqlConnection.State == ConnectionState.Open)
 			{
@@ -336,7 +336,7 @@ namespace SysBackUpp
 			SqlCommand sqlCommand = new SqlCommand("select * from (SELECT database_name AS veritabani,(CONVERT(bigint, backup_size) / 1048576.0) as BackupMB,user_name as Username, machine_name as Client, convert(Date,backup_finish_date) AS yedek_tarihi FROM msdb.dbo.backupset WHERE type = 'D' and database_name=@databaseName ) as a WHERE yedek_tarihi = convert(Date, getdate())", sqlConnection);
 			// A null name is sent as DBNull, so the equality filter matches no row and the method
 			// returns false.
-			sqlCommand.Parameters.AddWithValue("@databaseName", (object)b ?? DBNull.Value);
+			sqlCommand.Parameters.AddWithValue("@databaseName", (object)databaseName ?? DBNull.Value);
 			System.Data.DataTable dataTable = new System.Data.DataTable();
 			SqlDataAdapter da = new SqlDataAdapter();
 			da.SelectCommand = sqlCommand;

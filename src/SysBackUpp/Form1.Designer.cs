@@ -16,7 +16,7 @@ namespace SysBackUpp
 {
     public partial class Form1 : Form
     {
-        #region Yom
+        #region FORM TASARIMI
         /// <summary>
         /// Layout is suspended while all controls are built and only resumed at the end, so docking
         /// is computed once.

@@ -48,7 +48,7 @@ namespace SysBackUpp
                     // Chunks are 256 KiB, so a 10 MiB file reports progress about 40 times.
                     requestB1.ChunkSize = 256 * 1024;
                     requestB1.ProgressChanged += OnUploadProgress;
-                    requestB1.ResponseReceived += LogUploadedFile;
+                    requestB1.ResponseReceived += ShowUploadSucceeded;
                     await requestB1.UploadAsync(CancellationToken.None);
                 }
             }

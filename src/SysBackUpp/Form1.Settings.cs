@@ -163,7 +163,7 @@ namespace SysBackUpp
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private int ExecuteCommand(string b)
+        private int ExecuteCommand(string commandText)
         {
             if (sqlConnection.State != ConnectionState.Open)
                 sqlConnection.Open();
@@ -179,7 +179,7 @@ namespace SysBackUpp
                 using (SqlCommand m = new SqlCommand())
                 {
                     m.Connection = sqlConnection;
-                    m.CommandText = b;
+                    m.CommandText = commandText;
                     // A timeout of 0 means no limit, so long-running statements such as backups
                     // are not cut off.
                     m.CommandTimeout = 0;

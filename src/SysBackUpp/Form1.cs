@@ -229,7 +229,7 @@ namespace SysBackUpp
                             // Each report is handed to the UI thread, where UploadHandler shows it and
                             // ends the run once the upload is done.
                             request.ProgressChanged += progress => this.BeginInvoke(new MethodInvoker(new UploadHandler { Owner = this, progress = progress }.UpdateUploadProgress));
-                            request.ResponseReceived += LogDownloadedFile;
+                            request.ResponseReceived += ShowFileName;
                             request.Upload();
                         }
                     }
@@ -252,14 +252,14 @@ namespace SysBackUpp
             // wait, so a slow UI never stalls the upload.
             this.BeginInvoke(new MethodInvoker(delegate { progressLabel.Text = progress.Status + "  " + progress.BytesSent + " bytes sent. "; }));
         }
-        private void LogUploadedFile(Google.Apis.Drive.v3.Data.File file)
+        private void ShowUploadSucceeded(Google.Apis.Drive.v3.Data.File file)
         {
             MessageBox.Show(file.Name + "File was uploaded successfully--");
         }
         #endregion
 
-        #region DOWUNLOAD
-        private void LogDownloadedFile(Google.Apis.Drive.v3.Data.File file)
+        #region DOWNLOAD
+        private void ShowFileName(Google.Apis.Drive.v3.Data.File file)
         {
             MessageBox.Show(file.Name + "\r\n");
         }
@@ -298,7 +298,7 @@ namespace SysBackUpp
             }));
         }
 
-        public void PrintAbout(DriveService service)
+        public void ShowAccount(DriveService service)
         {
             try
             {
@@ -460,7 +460,7 @@ namespace SysBackUpp
             try
             {
                 DriveService service = CreateDriveService();
-                PrintAbout(service);
+                ShowAccount(service);
                 ResultsListView.Items.Clear();
                 var request = service.Files.List();
                 request.Q = "'" + driveFolderId + "' in parents and trashed = false";
