@@ -214,7 +214,7 @@ namespace SysBackUpp
 					}
 					finally
                      {
-						if (networkConnection != null) ((IDisposable)networkConnection).Dispose();
+						if (networkConnection != null) networkConnection.Dispose();
 					}
 				}
 				if (!string.IsNullOrEmpty(copyFolder))

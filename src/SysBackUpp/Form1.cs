@@ -337,7 +337,7 @@ namespace SysBackUpp
                 {
                     // The date part is written as BackupDatabases writes it. The selected item's
                     // text is the key, so a duplicate text would make Add throw.
-                    secilenler.Add(databaseComboBox.CheckBoxItems[i].Text, databaseComboBox.CheckBoxItems[i].Text + DateTime.Now.Year.ToString((string)GetResourceString(620)) + DateTime.Now.Month.ToString((string)GetResourceString(632)) + DateTime.Now.Day.ToString((string)GetResourceString(632)));
+                    secilenler.Add(databaseComboBox.CheckBoxItems[i].Text, databaseComboBox.CheckBoxItems[i].Text + DateTime.Now.Year.ToString(GetResourceString(620)) + DateTime.Now.Month.ToString(GetResourceString(632)) + DateTime.Now.Day.ToString(GetResourceString(632)));
                 }
             }
 
@@ -350,7 +350,7 @@ namespace SysBackUpp
             }
 
             // The date as BackupDatabases writes it in the archive's name.
-            string tarih = DateTime.Now.Year.ToString((string)GetResourceString(620)) + DateTime.Now.Month.ToString((string)GetResourceString(632)) + DateTime.Now.Day.ToString((string)GetResourceString(632));
+            string tarih = DateTime.Now.Year.ToString(GetResourceString(620)) + DateTime.Now.Month.ToString(GetResourceString(632)) + DateTime.Now.Day.ToString(GetResourceString(632));
             string dosyaadi = tarih;
 
             // An empty selection stops the run only when databases are not skipped.
@@ -366,7 +366,7 @@ namespace SysBackUpp
                 {
                     if (secilenler.Count > 1)
                     {
-                        dosyaadi = (string)GetResourceString(766) + tarih;
+                        dosyaadi = GetResourceString(766) + tarih;
                     }
                     else
                     {
@@ -375,7 +375,7 @@ namespace SysBackUpp
                 }
 
                 // The archive that BackupDatabases saved.
-                string backupPath = backupFolder + @"\YedeklenenDosyalar\" + dosyaadi + (string)GetResourceString(802);
+                string backupPath = backupFolder + @"\YedeklenenDosyalar\" + dosyaadi + GetResourceString(802);
                 if (!(System.IO.File.Exists(backupPath)))
                 {
                     StatusLabel.Text = backupPath + " Bu Dosya Sunucuda Mevcut Değil";
