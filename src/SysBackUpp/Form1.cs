@@ -330,14 +330,15 @@ namespace SysBackUpp
 
         private void UploadBackupToDrive(object sender, EventArgs e)
         {
+            // The date as BackupDatabases writes it in the archive's name.
+            string tarih = DateTime.Now.Year.ToString(GetResourceString(620)) + DateTime.Now.Month.ToString(GetResourceString(632)) + DateTime.Now.Day.ToString(GetResourceString(632));
             Dictionary<string, string> secilenler = new Dictionary<string, string>();
             for (int i = 0; i < databaseComboBox.Items.Count; i++)
             {
                 if (databaseComboBox.CheckBoxItems[i].Checked)
                 {
-                    // The date part is written as BackupDatabases writes it. The selected item's
-                    // text is the key, so a duplicate text would make Add throw.
-                    secilenler.Add(databaseComboBox.CheckBoxItems[i].Text, databaseComboBox.CheckBoxItems[i].Text + DateTime.Now.Year.ToString(GetResourceString(620)) + DateTime.Now.Month.ToString(GetResourceString(632)) + DateTime.Now.Day.ToString(GetResourceString(632)));
+                    // The selected item's text is the key, so a duplicate text would make Add throw.
+                    secilenler.Add(databaseComboBox.CheckBoxItems[i].Text, databaseComboBox.CheckBoxItems[i].Text + tarih);
                 }
             }
 
@@ -349,8 +350,6 @@ namespace SysBackUpp
                 return;
             }
 
-            // The date as BackupDatabases writes it in the archive's name.
-            string tarih = DateTime.Now.Year.ToString(GetResourceString(620)) + DateTime.Now.Month.ToString(GetResourceString(632)) + DateTime.Now.Day.ToString(GetResourceString(632));
             string dosyaadi = tarih;
 
             // An empty selection stops the run only when databases are not skipped.
